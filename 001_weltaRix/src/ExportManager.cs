@@ -5,7 +5,6 @@ using System.Text;
 using System.IO;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using tdotlib;
 namespace weltaRix
 {
     /// <summary>

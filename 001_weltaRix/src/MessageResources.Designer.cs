@@ -141,6 +141,18 @@ namespace weltaRix {
             }
         }
         
+        public static string DuetodatasizeThinoutrateisincreased_en {
+            get {
+                return ResourceManager.GetString("DuetodatasizeThinoutrateisincreased_en", resourceCulture);
+            }
+        }
+        
+        public static string DuetodatasizeThinoutrateisincreased_jp {
+            get {
+                return ResourceManager.GetString("DuetodatasizeThinoutrateisincreased_jp", resourceCulture);
+            }
+        }
+        
         public static string Error_en {
             get {
                 return ResourceManager.GetString("Error_en", resourceCulture);
@@ -309,6 +321,18 @@ namespace weltaRix {
             }
         }
         
+        public static string Nodatatodisplay_en {
+            get {
+                return ResourceManager.GetString("Nodatatodisplay_en", resourceCulture);
+            }
+        }
+        
+        public static string Nodatatodisplay_jp {
+            get {
+                return ResourceManager.GetString("Nodatatodisplay_jp", resourceCulture);
+            }
+        }
+        
         public static string NodatumspecifiedSelectOne_en {
             get {
                 return ResourceManager.GetString("NodatumspecifiedSelectOne_en", resourceCulture);
@@ -402,6 +426,18 @@ namespace weltaRix {
         public static string OrthoFileSelection_jp {
             get {
                 return ResourceManager.GetString("OrthoFileSelection_jp", resourceCulture);
+            }
+        }
+        
+        public static string OutOfGPUMemoryIncreaseThinRate_en {
+            get {
+                return ResourceManager.GetString("OutOfGPUMemoryIncreaseThinRate_en", resourceCulture);
+            }
+        }
+        
+        public static string OutOfGPUMemoryIncreaseThinRate_jp {
+            get {
+                return ResourceManager.GetString("OutOfGPUMemoryIncreaseThinRate_jp", resourceCulture);
             }
         }
         
@@ -501,6 +537,18 @@ namespace weltaRix {
             }
         }
         
+        public static string ReferenceDataSelection_en {
+            get {
+                return ResourceManager.GetString("ReferenceDataSelection_en", resourceCulture);
+            }
+        }
+        
+        public static string ReferenceDataSelection_jp {
+            get {
+                return ResourceManager.GetString("ReferenceDataSelection_jp", resourceCulture);
+            }
+        }
+        
         public static string ScanfileisoutoftargettimerangeSkip_en {
             get {
                 return ResourceManager.GetString("ScanfileisoutoftargettimerangeSkip_en", resourceCulture);
@@ -570,6 +618,30 @@ namespace weltaRix {
         public static string SelectCLBFile_jp {
             get {
                 return ResourceManager.GetString("SelectCLBFile_jp", resourceCulture);
+            }
+        }
+        
+        public static string SelectFileToOpen_en {
+            get {
+                return ResourceManager.GetString("SelectFileToOpen_en", resourceCulture);
+            }
+        }
+        
+        public static string SelectFileToOpen_jp {
+            get {
+                return ResourceManager.GetString("SelectFileToOpen_jp", resourceCulture);
+            }
+        }
+        
+        public static string SelectFileToSave_en {
+            get {
+                return ResourceManager.GetString("SelectFileToSave_en", resourceCulture);
+            }
+        }
+        
+        public static string SelectFileToSave_jp {
+            get {
+                return ResourceManager.GetString("SelectFileToSave_jp", resourceCulture);
             }
         }
         
@@ -666,6 +738,42 @@ namespace weltaRix {
         public static string SelectPrev3File_jp {
             get {
                 return ResourceManager.GetString("SelectPrev3File_jp", resourceCulture);
+            }
+        }
+        
+        public static string SelectReferenceDataFileLine_en {
+            get {
+                return ResourceManager.GetString("SelectReferenceDataFileLine_en", resourceCulture);
+            }
+        }
+        
+        public static string SelectReferenceDataFileLine_jp {
+            get {
+                return ResourceManager.GetString("SelectReferenceDataFileLine_jp", resourceCulture);
+            }
+        }
+        
+        public static string SelectReferenceDataFilePoints_en {
+            get {
+                return ResourceManager.GetString("SelectReferenceDataFilePoints_en", resourceCulture);
+            }
+        }
+        
+        public static string SelectReferenceDataFilePoints_jp {
+            get {
+                return ResourceManager.GetString("SelectReferenceDataFilePoints_jp", resourceCulture);
+            }
+        }
+        
+        public static string SelectReferenceDataFilePolygon_en {
+            get {
+                return ResourceManager.GetString("SelectReferenceDataFilePolygon_en", resourceCulture);
+            }
+        }
+        
+        public static string SelectReferenceDataFilePolygon_jp {
+            get {
+                return ResourceManager.GetString("SelectReferenceDataFilePolygon_jp", resourceCulture);
             }
         }
         

@@ -23,7 +23,7 @@ namespace weltaRix
 			public double angleRad;  //D: frontal data Degree: N: , E:90 S: -180 W: -90 upper 90 ,inner rotate radian? -PI/2~PI/2
 			public double lengthInMm; //D: [mm]
 			public double intensity; //D
-			public byte reflectivity; //D (intensity with PELBEDORDemo)
+			public int reflectivity; //D (intensity with PELBEDORDemo)
 			public int layer; //D
 			public int echo; //D
 			public int echoesOnBeam; //D

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Text;
 using System.IO;
 using System.Collections.Generic;
+using System.Linq;
 
 using System.Windows.Forms;
 using tdotbin;
@@ -2113,7 +2114,7 @@ namespace weltaRix
                 if (bytereaded <= 0) { break; }
 
                 //file check
-                ls.AddLog(rdb);
+                ls.AddLog(rdb.Take(bytereaded).ToArray());
                 byte[] rc = ls.GetRec();
                 while (rc != null)
                 {
@@ -2287,9 +2288,10 @@ namespace weltaRix
                 int scanRecordErrorCounter = 0;
                 do
                 {
-                    if (processAbortedFlg || fseq.Read(rdb, 0, rdb.Length) <= 0) { break; }
+                    int bytereaded = processAbortedFlg ? 0 : fseq.Read(rdb, 0, rdb.Length);
+                    if (bytereaded <= 0) { break; }
 
-                    ls.AddLog(rdb);
+                    ls.AddLog(rdb.Take(bytereaded).ToArray());
                     byte[] rc = ls.GetRec();
 
                     while (rc != null && !processAbortedFlg)
@@ -2564,7 +2566,7 @@ namespace weltaRix
                                                 toAddResult = em.addPoint(
                                                     pintTime,
                                                     qout3.x, qout3.y, qout3.z,
-                                                    interpolatedImu.lat, interpolatedImu.lon, interpolatedImu.altElla, // ALT will be ELL only
+                                                    interpolatedImu.lat, interpolatedImu.lon, (imu.isPP || imu.isPPB) ? interpolatedImu.altElla : interpolatedImu.altElla * 1000, // ALT will be ELL only
                                                     0.0f,
                                                     ScannerAngleOffset * RAD, ScannerRadiusOffset * RAD,
                                                     interpolatedImu.gpsquality,
@@ -2586,7 +2588,7 @@ namespace weltaRix
                                                 toAddResult = em.addPoint(
                                                    pintTime,
                                                    qout3.x, qout3.y, qout3.z,
-                                                   interpolatedImu.lat, interpolatedImu.lon, interpolatedImu.altElla, // ALT will be ELL only
+                                                   interpolatedImu.lat, interpolatedImu.lon, (imu.isPP || imu.isPPB) ? interpolatedImu.altElla : interpolatedImu.altElla * 1000, // ALT will be ELL only
                                                    interpolatedImu.heading, interpolatedImu.pitch, interpolatedImu.roll,
                                                    interpolatedImu.gpsquality,
                                                    dat.lengthInMm,
@@ -2660,7 +2662,7 @@ namespace weltaRix
                         if (bytereaded <= 0) { break; }
 
                         //file check
-                        ls.AddLog(rdb);
+                        ls.AddLog(rdb.Take(bytereaded).ToArray());
                         byte[] rc = ls.GetRec();
                         while (rc != null)
                         {
@@ -2822,9 +2824,9 @@ namespace weltaRix
                         return -1;
                     }
 
-                    // With more than 1000 marks beyond the start, the latest gap over 800 ms at or
+                    // With more than 2000 marks beyond the start, the latest gap over 800 ms at or
                     // before index imuIndex + 2000 becomes the start, again offset by startShift.
-                    if (imu.mark2s.Count > imuIndex + 1000)
+                    if (imu.mark2s.Count > imuIndex + 2000)
                     {
                         for (int sdw = 2000 + imuIndex; sdw > 0; sdw--)
                         {
@@ -3013,8 +3015,8 @@ namespace weltaRix
                             return -1;
                         }
                         if (segm_scanTPs[kk] != null
-                           && markN_corrected_utc[kk] != invalidData
                            && kk > 10
+                           && markN_corrected_utc[kk - 10] != invalidData && markN_corrected_utc[10] != invalidData
                            && segm_scanTPs[kk - 10] != null
                            && segm_scanTPs[10] != null
                            )
@@ -3165,9 +3167,10 @@ namespace weltaRix
                     cycleProcessed = 0;
                     do
                     {
-                        if (processAbortedFlg || fseq.Read(rdb, 0, rdb.Length) <= 0) { break; }//protect with processAborted flag
+                        int bytereaded = processAbortedFlg ? 0 : fseq.Read(rdb, 0, rdb.Length);
+                        if (bytereaded <= 0) { break; }//protect with processAborted flag
 
-                        ls.AddLog(rdb);
+                        ls.AddLog(rdb.Take(bytereaded).ToArray());
                         byte[] rc = ls.GetRec();
 
                         while (rc != null && !processAbortedFlg)
@@ -3572,7 +3575,7 @@ namespace weltaRix
                                                     toAddResult = em.addPoint(
                                                         pintTime,
                                                         qout3.x, qout3.y, qout3.z,
-                                                        interpolatedImu.lat, interpolatedImu.lon, interpolatedImu.altElla, // ALT will be ELL only
+                                                        interpolatedImu.lat, interpolatedImu.lon, (imu.isPP || imu.isPPB) ? interpolatedImu.altElla : interpolatedImu.altElla * 1000, // ALT will be ELL only
                                                         0.0f,
                                                         ScannerAngleOffset * RAD, ScannerRadiusOffset * RAD,
                                                         interpolatedImu.gpsquality,
@@ -3594,7 +3597,7 @@ namespace weltaRix
                                                     toAddResult = em.addPoint(
                                                        pintTime,
                                                        qout3.x, qout3.y, qout3.z,
-                                                       interpolatedImu.lat, interpolatedImu.lon, interpolatedImu.altElla, // ALT will be ELL only
+                                                       interpolatedImu.lat, interpolatedImu.lon, (imu.isPP || imu.isPPB) ? interpolatedImu.altElla : interpolatedImu.altElla * 1000, // ALT will be ELL only
                                                        interpolatedImu.heading, interpolatedImu.pitch, interpolatedImu.roll,
                                                        interpolatedImu.gpsquality,
                                                        dat.lengthInMm,

@@ -127,8 +127,8 @@ namespace weltaRix
             c_lb = ortho.GetPixel(pixcelpos_l, lineno_b);
             c_rb = ortho.GetPixel(pixcelpos_r, lineno_b);
 
-            double ratioP = pixcelpos - pixcelpos_l;
-            double ratioL = lineno - lineno_t;
+            double ratioP = 1.0 - (pixcelpos - pixcelpos_l);
+            double ratioL = 1.0 - (lineno - lineno_t);
 
             Color col_t = Color.FromArgb(
                 (int)Math.Floor((c_lt.R * ratioP + c_rt.R * (1.0 - ratioP))),

@@ -4,7 +4,7 @@ using System.Drawing;
 
 namespace BrariRex
 {
-    public class CalteviaButton : Button
+    public class MioButton : Button
     {
         /// <summary>
         /// Same colour scheme as MinMaxButton: the colour is saved on enter and restored on leave
@@ -82,7 +82,7 @@ namespace BrariRex
         /// <summary>
         /// _だと　ChromeBox_prototype_表示上問題　-> 前回うまくできなかったので今回のボタンサイズで x31　y24にさせる
         /// </summary>
-        public CalteviaButton()
+        public MioButton()
         {
             Size = new Size(31, 24);
 

@@ -5,11 +5,11 @@ namespace BrariRex {
     /// <summary>
     /// Simple checkbox
     /// </summary>
-    public class CalteviaCheckbox : CheckBox {
+    public class MioCheckbox : CheckBox {
         private Bitmap mIcon;
         int distanceFromSquareToText;
 
-        public CalteviaCheckbox() {
+        public MioCheckbox() {
             mIcon = new Bitmap(global::BrariRex.Properties.Resources.cbNotChecked);
         }
 

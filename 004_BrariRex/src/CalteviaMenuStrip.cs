@@ -2,8 +2,8 @@ using System.Drawing;
 using System.Windows.Forms;
 
 namespace BrariRex {
-    public class CalteviaMenuStrip : MenuStrip {
-        public CalteviaMenuStrip() {
+    public class MioMenuStrip : MenuStrip {
+        public MioMenuStrip() {
             // Every instance draws through MenuRenderer, which paints items for a dark background.
             Renderer = new MenuRenderer();
         }

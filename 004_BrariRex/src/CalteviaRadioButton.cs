@@ -2,11 +2,11 @@ using System.Drawing;
 using System.Windows.Forms;
 
 namespace BrariRex {
-    public class CalteviaRadioButton : RadioButton {
+    public class MioRadioButton : RadioButton {
         private Bitmap mIcon;
         int distanceFromCircleToText;
 
-        public CalteviaRadioButton() {
+        public MioRadioButton() {
             mIcon = new Bitmap(global::BrariRex.Properties.Resources.rbNotChecked);
         }
 
