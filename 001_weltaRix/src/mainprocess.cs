@@ -2519,7 +2519,8 @@ namespace weltaRix
                                             );
                                         // Without PP, the trajectory is geographic, so lon/lat are
                                         // reprojected from WGS84 to the output EPSG. Easting,
-                                        // northing and ellipsoidal height are then scaled by 1000
+                                        // northing and the height less geoidheight (as the PP
+                                        // path's Z) are then scaled by 1000
                                         // before being added to the rotated scan vector. A
                                         // projection object is built for every point.
                                         if (!imu.isPP && !imu.isPPB)
@@ -2534,7 +2535,7 @@ namespace weltaRix
                                             DotSpatial.Projections.Reproject.ReprojectPoints(xy, alt0, wgs84Proj, pinJGD, 0, 1);
                                             tempSingle[0] = xy[0] * 1000;
                                             tempSingle[1] = xy[1] * 1000;
-                                            tempSingle[2] = interpolatedImu.altElla * 1000;
+                                            tempSingle[2] = (interpolatedImu.altElla - geoidheight) * 1000;
                                             interpolatedImu.x = tempSingle[0];
                                             interpolatedImu.y = tempSingle[1];
                                             interpolatedImu.z = tempSingle[2];
@@ -3553,7 +3554,7 @@ namespace weltaRix
                                                 DotSpatial.Projections.Reproject.ReprojectPoints(xy, alt0, wgs84Proj, pinJGD, 0, 1);
                                                 tempSingle[0] = xy[0] * 1000;
                                                 tempSingle[1] = xy[1] * 1000;
-                                                tempSingle[2] = interpolatedImu.altElla * 1000;
+                                                tempSingle[2] = (interpolatedImu.altElla - geoidheight) * 1000;
                                                 interpolatedImu.x = tempSingle[0];
                                                 interpolatedImu.y = tempSingle[1];
                                                 interpolatedImu.z = tempSingle[2];

@@ -15,7 +15,7 @@ namespace LightViewer{
 	public partial class LWCaliviewerParent : Form{
 		public float[] colorFloatArray = new float[256*3];
 		private Mesh calibModel = null;												// モデルをスクリーンDC用Meshオブジェクトに変換する
-		private Shader calibShader;
+		public Shader calibShader;
 		private string mpdFname="";
 		public Mesh refDataPointModel;
 		public Mesh refDataPolygonModel;

@@ -8,7 +8,6 @@ using OpenTK;
 
 using System.Drawing.Imaging;
 using System.Linq;
-using MIO;
 
 
 namespace LightViewer

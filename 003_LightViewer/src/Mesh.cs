@@ -550,6 +550,11 @@ namespace LightViewer
                     catch (OutOfMemoryException)
                     {
                     }
+                    // Mono has no MemoryFailPoint; the current stride is kept.
+                    catch (NotImplementedException)
+                    {
+                        break;
+                    }
                 }
 
                 if (thinOutRate != 1)
@@ -564,9 +569,8 @@ namespace LightViewer
                 progress prog = new progress();
                 prog.Show();
 
-                // Stopping 72 bytes before the end means a record is only read when a full one
-                // remains past the current position.
-                while (br.BaseStream.Position < filesz - 72)
+                // A record is read while a full one remains from the current position.
+                while (br.BaseStream.Position <= filesz - 72)
                 {
                     // The percentage is computed in Int64 so that 100 * position cannot overflow
                     // on large files.
@@ -596,9 +600,6 @@ namespace LightViewer
                     if (Z_hist.ContainsKey((int)histZ))
                     {
                         Z_hist[(int)histZ] = Z_hist[(int)histZ] + 1;
-                        // The mode bin moves only when an existing bin grows, so a bin seen once
-                        // never becomes greatPos_Z. greatPos_Z starts at 0, and bin 0 must exist
-                        // for the lookup after the loop.
                         if (Z_size_max < Z_hist[(int)histZ])
                         {
                             Z_size_max = Z_hist[(int)histZ];
@@ -608,6 +609,8 @@ namespace LightViewer
                     else
                     {
                         Z_hist[(int)histZ] = 1;
+                        // The first bin seen is the mode until another grows past it.
+                        if (Z_size_max < 1) { Z_size_max = 1; greatPos_Z = histZ; }
                     }
 
                     numOfData += 1.0f;
@@ -855,6 +858,11 @@ namespace LightViewer
                         catch (OutOfMemoryException)
                         {
                         }
+                        // Mono has no MemoryFailPoint; the current stride is kept.
+                        catch (NotImplementedException)
+                        {
+                            break;
+                        }
                     }
                 }
 
@@ -864,7 +872,7 @@ namespace LightViewer
                 progress prog = new progress();
                 prog.Show();
 
-                while (br.BaseStream.Position < filesz - 20)
+                while (br.BaseStream.Position <= filesz - 20)
                 {
                     currentProg = (int)((Int64)(100) * br.BaseStream.Position / filesz);
                     if (preProg < currentProg)
@@ -885,7 +893,7 @@ namespace LightViewer
                     if (a_RefVal < 0) a_RefVal = 0;
                     if (a_RefVal > 255) a_RefVal = 255;
 
-                    int Times = (int)((fAttrib - a_RefVal) * 100);
+                    int Times = (int)Math.Round((fAttrib - Math.Floor(fAttrib)) * 100);
                     if (Times > 31) Times = 31;
 
                     br.ReadByte();

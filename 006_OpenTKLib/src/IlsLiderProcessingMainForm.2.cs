@@ -11,7 +11,6 @@ using System.Runtime.InteropServices;
 using Microsoft.WindowsAPICodePack.Dialogs;
 using DotSpatial.Projections;
 using System.IO;
-using agio;
 using weltaRix;
 namespace OpenTKLib
 {

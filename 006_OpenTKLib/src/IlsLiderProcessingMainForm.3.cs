@@ -1,15 +1,9 @@
 using weltaRix;
 using ClosedXML.Excel;
-using CLRVersion;
-using LightCaliViewerLib;
 using LightViewer;
+using languageManager = weltaRix.languageManager;
 using BrariRex;
 using Microsoft.WindowsAPICodePack.Dialogs;
-using Permissions;
-using OpenTKLib.Properties;
-using Sokuryo.Formats;
-using Sokuryo.Formats.Interfaces;
-using Sokuryo.Nos200eSensor;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -1,7 +1,6 @@
 using weltaRix;
 using ClosedXML.Excel;
 using DotSpatial.Projections;
-using LightCaliViewerLib;
 using Microsoft.WindowsAPICodePack.Dialogs;
 using BrariRex;
 using System;
