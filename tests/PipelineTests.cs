@@ -1,66 +1,74 @@
 using System;
-using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using OpenTKLib;
 using weltaRix;
 using Xunit;
 
 namespace Tests
 {
     /// <summary>
-    /// J11 through MainProcess → ExportManager as the main form's startProcess builds them (temporary:
-    /// to be moved to drive the form). Inputs from InputFiles: a beam at -45° and 10 m from a sensor 40 m up
-    /// lands 7.07 m across track (east, the track runs north on easting 0) and 32.93 m up.
+    /// J11 run, J12 stop, J16 initialcalib.cfg and J19 header dump from the main form, on inputs from InputFiles
+    /// (a beam at -45° and 10 m from a sensor 40 m up lands 7.07 m across track, east of the track on easting 0,
+    /// and 32.93 m up). Message boxes are answered by MainFormTests.AnswerDialogs.
     /// </summary>
     public class PipelineTests
     {
         const int Cycles = 240;                                  // 240 × 148 bytes: more than one 32 KB read
         const double Seconds = Cycles * InputFiles.CycleMs / 1000.0;
+        static readonly DateTime From = InputFiles.T0.AddSeconds(-1), To = InputFiles.T0.AddSeconds(Seconds + 1);
+        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
 
-        /// <summary>Makes the inputs in dir and runs one scan file; returns the scan file's path.</summary>
-        static string Run(string dir, bool absoluteUtc, bool withPp, bool adjust = false, double geoid = 0)
+        static void Handler(IlsLiderProcessingMainForm form, string name) =>
+            typeof(IlsLiderProcessingMainForm).GetMethod(name, Any).Invoke(form, new object[] { null, EventArgs.Empty });
+
+        static T Get<T>(Form form, string name) where T : Control => MainFormTests.Find<T>(form, name);
+
+        /// <summary>
+        /// The main form with `ins` opened (its .pp and .scn picked up beside it), EPSG 6677 as projectionSelect's
+        /// choice sets it, window 1 enabled over from..to, and all four formats (txt with E,Q,T) checked.
+        /// </summary>
+        static IlsLiderProcessingMainForm Open(string ins, DateTime from, DateTime to)
         {
-            string ins = InputFiles.Ins(dir, "20200601_run.ins", Seconds, absoluteUtc, absoluteUtc ? 0 : 1002);      // mark mode reads 1001 marks past the first
-            string pp = withPp ? InputFiles.Pp(dir, "20200601_run.pp", "20200601_run.ins", Seconds) : "";
-            string scn = InputFiles.Scn(dir, "S", Cycles, absoluteUtc);
-            DateTime from = InputFiles.T0.AddSeconds(-1), to = InputFiles.T0.AddSeconds(Seconds + 1);
-
-            var s = new IlsLiderProcessingMainFormSetting(1);
-            s.insFileFullPath = ins;
-            s.insPPFileFullPath = pp;
-            s.scanFilePathes = new List<string> { scn };
-            s.epsg = 6677;
-            s.exportInXyz = s.exportInLas = s.exportInLatLon = s.exportDetailBinaryRow = true;
-            s.textOutputFormat = "X,Y,Z,I,R,G,B,E,Q,T(.txt)";
-            s.outputDataForAdjust = adjust;
-            s.outputElevation = geoid != 0;
-            s.geoidHeightUseForProcess = geoid;
-            s.filters[0].enabled = true;
-            s.filters[0].outputFromTime = from;
-            s.filters[0].outputToTime = to;
-            // as the form does on opening the INS file
-            var imu = new dataIMU(ins, "", new DateTime(1970, 1, 1));
-            imu.imubin.getDataStatus();
-            s.surveyDataCenterLat = imu.imubin.centerLat;
-            s.surveyDataCenterLon = imu.imubin.centerLon;
-            var sub = new subScreenSetting
-            {
-                realtimeCab_mabiki = 10, textBox_imuDataFile = ins, textBox_outputFolder = Path.Combine(dir, "Result"),
-                comboBox_outputColorMode = s.exportColorMode, comboBox_textFormat = s.textOutputFormat, comboBox_dbrFormat = s.dbrOutputFormat,
-                insStartTime = imu.imubin.logStartTime, insEndTime = imu.imubin.logEndTime,
-            };
-            new proj4wrapper(); // as the form does on loading
-            using (var f = new Form())
-            {
-                f.Controls.Add(new DateTimePicker { Name = "CalibDateFrom_1", Value = from });
-                f.Controls.Add(new DateTimePicker { Name = "CalibDateTo_1", Value = to });
-                f.Controls.Add(new Label { Name = "color_1" });
-                new MainProcess(ins, pp, new[] { scn }, sub.textBox_outputFolder, false, f, s, sub, 6677, geoid, 1, 0).startProcesses();
-            }
-            return scn;
+            var form = MainFormTests.Open();
+            Get<TextBox>(form, "textBox_imuDataFile").Text = ins;
+            typeof(IlsLiderProcessingMainForm).GetField("selectedEpsg", Any).SetValue(form, 6677);
+            Get<TextBox>(form, "textBox_selectedEpsg").Text = proj4wrapper.EPSG[6677].projName;
+            Get<CheckBox>(form, "checkBox_calib1").Checked = true;
+            Get<DateTimePicker>(form, "CalibDateFrom_1").Value = from;
+            Get<DateTimePicker>(form, "CalibDateTo_1").Value = to;
+            foreach (string f in new[] { "xyz", "las", "latlonalt", "dbr" }) Get<CheckBox>(form, "checkBox_output_" + f).Checked = true;
+            Get<ComboBox>(form, "comboBox_txtFormat").SelectedItem = "X,Y,Z,I,R,G,B,E,Q,T(.txt)";
+            return form;
         }
+
+        /// <summary>Makes a fresh folder, runs the test in it and deletes it.</summary>
+        static void InDir(Action<string> test)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "pipe_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            try { test(dir); }
+            finally { Directory.Delete(dir, true); }
+        }
+
+        /// <summary>Opens the INS and presses the start icon, answering every question with `answer`.</summary>
+        static void Run(string ins, DialogResult answer = DialogResult.Yes, Action<IlsLiderProcessingMainForm> choose = null)
+        {
+            using (MainFormTests.AnswerDialogs(answer))
+            using (var form = Open(ins, From, To))
+            {
+                choose?.Invoke(form);
+                Handler(form, "button1_Click_2");
+            }
+        }
+
+        static string Ins(string dir, bool absoluteUtc) =>
+            InputFiles.Ins(dir, "20200601_run.ins", Seconds, absoluteUtc, absoluteUtc ? 0 : 1002);      // mark mode reads 1001 marks past the first
+
+        static string Pp(string dir) => InputFiles.Pp(dir, "20200601_run.pp", "20200601_run.ins", Seconds);
 
         /// <summary>The rows of the one file in Result\&lt;kind&gt; beside the scan file, split at commas.</summary>
         internal static string[][] Rows(string scn, string kind = "Txt") =>
@@ -100,51 +108,143 @@ namespace Tests
         }
 
         [Fact]
-        public void AbsoluteUtcWithPpWritesEveryCycleOnceInEachFormat()
+        public void AbsoluteUtcWithPpWritesEveryCycleOnceInEachFormat() => InDir(dir =>
         {
-            string dir = Path.Combine(Path.GetTempPath(), "pipe_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            try
-            {
-                string scn = Run(dir, true, true);
-                Assert.True(new FileInfo(scn).Length > 32768);
-                AssertScene(scn, Cycles, 40);
-                int n = (Cycles - 1) * InputFiles.Beams;
-                string res = Path.Combine(dir, "Result");
-                Assert.Equal((uint)n, LasCount(Directory.GetFiles(Path.Combine(res, "Las")).Single()));
-                Assert.Equal(n, Rows(scn, "Lla").Length);
-                Assert.Equal(n * 56, new FileInfo(Directory.GetFiles(Path.Combine(res, "Dbr")).Single()).Length);
-                Assert.Equal(32 + n * 20, new FileInfo(Path.Combine(dir, "Preview", Path.GetFileNameWithoutExtension(scn) + ".prev3")).Length);
-                Assert.NotEmpty(Directory.GetFiles(Path.Combine(dir, "Log")));
-            }
-            finally { Directory.Delete(dir, true); }
-        }
+            string ins = Ins(dir, true);
+            Pp(dir);
+            string scn = InputFiles.Scn(dir, "S", Cycles, true);
+            Run(ins);
+            Assert.True(new FileInfo(scn).Length > 32768);
+            AssertScene(scn, Cycles, 40);
+            int n = (Cycles - 1) * InputFiles.Beams;
+            string res = Path.Combine(dir, "Result");
+            Assert.Equal((uint)n, LasCount(Directory.GetFiles(Path.Combine(res, "Las")).Single()));
+            Assert.Equal(n, Rows(scn, "Lla").Length);
+            Assert.Equal(n * 56, new FileInfo(Directory.GetFiles(Path.Combine(res, "Dbr")).Single()).Length);
+            Assert.Equal(32 + n * 20, new FileInfo(Path.Combine(dir, "Preview", Path.GetFileNameWithoutExtension(scn) + ".prev3")).Length);
+            Assert.NotEmpty(Directory.GetFiles(Path.Combine(dir, "Log")));
+        });
 
         [Fact]
-        public void MarkModeWithRawInsPlacesCyclesByTheirMarksAtGeoidHeight()
+        public void MarkModeWithRawInsPlacesCyclesByTheirMarksAtGeoidHeight() => InDir(dir =>
         {
-            string dir = Path.Combine(Path.GetTempPath(), "pipe_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            try
-            {
-                AssertScene(Run(dir, false, false, false, 30), Cycles, 10);
-            }
-            finally { Directory.Delete(dir, true); }
-        }
+            string ins = Ins(dir, false);
+            string scn = InputFiles.Scn(dir, "S", Cycles, false);
+            Run(ins, DialogResult.Yes, form => Get<TextBox>(form, "textBox_fixed_geoid").Text = "30");      // and go on without a PP
+            AssertScene(scn, Cycles, 10);
+        });
 
         [Fact]
-        public void AdjustmentModeWritesTheMpd2Only()
+        public void AdjustmentModeWritesTheMpd2Only() => InDir(dir =>
         {
-            string dir = Path.Combine(Path.GetTempPath(), "pipe_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            try
+            string ins = Ins(dir, false);
+            Pp(dir);
+            string scn = InputFiles.Scn(dir, "S", Cycles, false);
+            Run(ins, DialogResult.Yes, form => Get<RadioButton>(form, "mio_radioButton_output_mpd").Checked = true);
+            long len = new FileInfo(Path.Combine(dir, "Calibration", Path.GetFileNameWithoutExtension(scn) + ".mpd2")).Length;
+            Assert.Equal(72 * ((Cycles - 1) * InputFiles.Beams + 1), len);
+            Assert.False(Directory.Exists(Path.Combine(dir, "Result", "Txt")));
+        });
+
+        /// <summary>
+        /// Scan files are taken by the start times in their names, each running until the next one starts: with
+        /// files at T0 - 1 h, T0 and T0 + 1 h and a window of T0 + 1 s to T0 + 2 s only the T0 file is processed
+        /// (the others are empty and must not be read).
+        /// </summary>
+        [Fact]
+        public void OnlyScanFilesReachingIntoTheWindowsAreProcessed() => InDir(dir =>
+        {
+            string ins = Ins(dir, true);
+            Pp(dir);
+            string scn = InputFiles.Scn(dir, "S", Cycles, true);
+            foreach (int h in new[] { -1, 1 }) File.WriteAllBytes(Path.Combine(dir, "S__" + InputFiles.T0.AddHours(h).ToString("yyyyMMdd_HHmmss") + ".scn"), new byte[0]);
+            using (MainFormTests.AnswerDialogs(DialogResult.Yes))
+            using (var form = Open(ins, InputFiles.T0.AddSeconds(1), InputFiles.T0.AddSeconds(2)))
+                Handler(form, "button1_Click_2");
+            string log = File.ReadAllText(Directory.GetFiles(Path.Combine(dir, "Log")).Single());
+            Assert.Equal(new[] { Path.GetFileName(scn) }, log.Split('\n').Where(l => l.StartsWith("SCAN File:")).Select(l => Path.GetFileName(l.Trim().Replace('\\', '/'))));
+            Assert.Equal(new[] { Path.GetFileNameWithoutExtension(scn) + "_pp_030011-030012.txt" }, Directory.GetFiles(Path.Combine(dir, "Result", "Txt")).Select(Path.GetFileName));
+        });
+
+        /// <summary>The run asks before overwriting results beside a scan file picked from another folder; No keeps them.</summary>
+        [Fact]
+        public void ExistingResultsAreKeptWhenTheUserDeclinesToOverwrite() => InDir(dir =>
+        {
+            string ins = Ins(dir, true);
+            Pp(dir);
+            string scn = InputFiles.Scn(Directory.CreateDirectory(Path.Combine(dir, "sub")).FullName, "S", Cycles, true);
+            string old = Path.Combine(dir, "sub", "Result", "Txt", Path.GetFileNameWithoutExtension(scn) + "_pp_" + From.ToString("HHmmss") + "-" + To.ToString("HHmmss") + ".txt");
+            Directory.CreateDirectory(Path.GetDirectoryName(old));
+            File.WriteAllText(old, "old");
+            Run(ins, DialogResult.No, form => Get<TextBox>(form, "textBox_scannerDataFile").Text = scn);
+            Assert.Equal("old", File.ReadAllText(old));
+            Assert.False(Directory.Exists(Path.Combine(dir, "Log")));
+        });
+
+        [Fact]
+        public void StopEndsTheRunBeforeTheNextScanFile() => InDir(dir =>
+        {
+            string ins = InputFiles.Ins(dir, "20200601_run.ins", 2 * Seconds, true);
+            InputFiles.Pp(dir, "20200601_run.pp", "20200601_run.ins", 2 * Seconds);
+            InputFiles.Scn(dir, "S", Cycles, true);
+            string second = InputFiles.Scn(dir, "S", Cycles, true, Cycles);
+            using (MainFormTests.AnswerDialogs(DialogResult.Yes))
+            using (var form = Open(ins, From, To.AddSeconds(Seconds)))
+            using (var stop = new Timer { Interval = 20 })
             {
-                string scn = Run(dir, false, true, true);
-                long len = new FileInfo(Path.Combine(dir, "Calibration", Path.GetFileNameWithoutExtension(scn) + ".mpd2")).Length;
-                Assert.Equal(72 * ((Cycles - 1) * InputFiles.Beams + 1), len);
-                Assert.False(Directory.Exists(Path.Combine(dir, "Result", "Txt")));
+                stop.Tick += (s, e) => { if (Get<PictureBox>(form, "pictureBox_stopProcess").Visible) { stop.Stop(); Handler(form, "button10_Click"); } };
+                Handler(form, "button10_Click");                 // the Stop button is there before any run too
+                stop.Start();
+                Handler(form, "button1_Click_2");
+                Assert.False(form.processStopFlag);
+                Assert.True(Get<PictureBox>(form, "pictureBox_startprocess").Enabled && Get<TextBox>(form, "textBox_imuDataFile").Enabled);
             }
-            finally { Directory.Delete(dir, true); }
-        }
+            string txt = Path.Combine(dir, "Result", "Txt");
+            Assert.DoesNotContain(Directory.Exists(txt) ? Directory.GetFiles(txt) : new string[0], f => f.Contains(Path.GetFileNameWithoutExtension(second)));
+        });
+
+        /// <summary>initialcalib.cfg holds the INS header's mounting angles plus the typed adjustments; the save dialog is answered with its Save button.</summary>
+        [Fact]
+        public void InitialCalibrationFileAddsTheAdjustmentsToTheMountingAngles() => InDir(dir =>
+        {
+            string ins = Ins(dir, true);
+            string header = "SN=X1\r\nImuToScannerMountOffset_R=0.5\r\nImuToScannerMountOffset_P=-0.25\r\nImuToScannerMountOffset_H=90\r\n";
+            File.WriteAllBytes(ins, System.Text.Encoding.ASCII.GetBytes(header).Concat(File.ReadAllBytes(ins)).ToArray());
+            using (var answer = new Timer { Interval = 50 })
+            using (var form = MainFormTests.Open())
+            {
+                answer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
+                    {
+                        var save = f.Controls.Cast<Control>().OfType<Button>().FirstOrDefault(b => b.Text == "Save");
+                        if (save != null) save.PerformClick(); else f.DialogResult = DialogResult.OK;
+                    }
+                };
+                answer.Start();
+                Get<TextBox>(form, "textBox_imuDataFile").Text = ins;
+                Get<TextBox>(form, "textBox_realtime_calib_roll").Text = "0.02";
+                Get<TextBox>(form, "textBox_realtime_calib_heading").Text = "-1.5";
+                Handler(form, "初期キャリブレーション用ファイル作成TToolStripMenuItem_Click");
+            }
+            string[] cfg = File.ReadAllLines(Path.Combine(dir, "initialcalib.cfg"));
+            Assert.StartsWith("CalibrationInfo=SN:X1,Date:", cfg[0]);
+            Assert.Equal(new[] { "ImuToScannerMountOffset_R=0.52", "ImuToScannerMountOffset_P=-0.25", "ImuToScannerMountOffset_H=88.5" }, cfg.Skip(1));
+        });
+
+        /// <summary>TEST menu: one line per scanner record with its data size, header size, scan number and time stamp.</summary>
+        [Fact]
+        public void TestMenuDumpsTheScannerRecordHeaders() => InDir(dir =>
+        {
+            string ins = Ins(dir, true);
+            string scn = InputFiles.Scn(dir, "S", 3, false);
+            using (var form = MainFormTests.Open())
+            {
+                Get<TextBox>(form, "textBox_imuDataFile").Text = ins;
+                Handler(form, "tESTToolStripMenuItem_Click");
+            }
+            Assert.Equal(Enumerable.Range(0, 3).Select(k => "132\t11\t" + (k + 1) + "\t" + (100000 + k * InputFiles.CycleMs)),
+                File.ReadAllLines(scn + ".txt").Select(l => string.Join("\t", l.Split('\t').Skip(1).Take(4))));
+        });
     }
 }

@@ -238,6 +238,8 @@ namespace weltaRix
             exportInKML = loadSetting.exportInKML;
             exportInTdotBin = loadSetting.exportInTdotBin;
             exportColorMode = loadSetting.exportColorMode;
+            textOutputFormat = loadSetting.textOutputFormat;
+            dbrOutputFormat = loadSetting.dbrOutputFormat;
 
             cfgValueH = loadSetting.cfgValueH;
             cfgValueP = loadSetting.cfgValueP;
@@ -348,6 +350,7 @@ namespace weltaRix
             for (int i = 0; i < TIMEDIVNUM; i++)
             {
                 filters[i].outputColor = defaultColor[i % 6];
+                filters[i].outputFromTime = filters[i].outputToTime = dt70;
                 filters[i].enabled = false;
             }
             filterFovEnabled = false;

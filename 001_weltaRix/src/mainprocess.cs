@@ -1651,7 +1651,8 @@ namespace weltaRix
 
                     // Output names derive from the scan file name, with a trailing "_N" dropped.
                     // ppsuffix "_pp" marks outputs produced when a PP trajectory file exists.
-                    // Time-analysis files go beside the scan file, not into the output folder.
+                    // Time-analysis files go beside the scan file (a bare name is in the INS folder), not into the output folder.
+                    string scanDir = Path.GetDirectoryName(Path.Combine(Path.GetDirectoryName(setting.insFileFullPath), scanfiles[index]));
                     outfile = outfolder + @"\" + (Path.GetFileNameWithoutExtension(scanfiles[index]) + ".txt").Replace("_N.txt", ".txt");
                     lasFilename = Path.GetDirectoryName(outfile)
                         + @"\Las\" + Path.GetFileNameWithoutExtension(outfile) + ppsuffix + @".las";
@@ -1661,13 +1662,13 @@ namespace weltaRix
                         + @"\Scr\" + Path.GetFileNameWithoutExtension(outfile) + ppsuffix;
                     tdotbfilename = Path.GetDirectoryName(outfile)
                         + @"\Bin\" + Path.GetFileNameWithoutExtension(outfile) + ppsuffix + @".tdb";
-                    timeAnalysysFilename1 = Path.GetDirectoryName(scanfiles[index])
+                    timeAnalysysFilename1 = scanDir
                         + @"\Tmp\" + Path.GetFileNameWithoutExtension(outfile) + ppsuffix + "_1.txt";
-                    timeAnalysysFilename2 = Path.GetDirectoryName(scanfiles[index])
+                    timeAnalysysFilename2 = scanDir
                         + @"\Tmp\" + Path.GetFileNameWithoutExtension(outfile) + ppsuffix + "_2.txt";
-                    timeAnalysysFilename3 = Path.GetDirectoryName(scanfiles[index])
+                    timeAnalysysFilename3 = scanDir
                         + @"\Tmp\" + Path.GetFileNameWithoutExtension(outfile) + ppsuffix + "_3.txt";
-                    timeAnalysysFilename4 = Path.GetDirectoryName(scanfiles[index])
+                    timeAnalysysFilename4 = scanDir
                         + @"\Tmp\" + Path.GetFileNameWithoutExtension(outfile) + ppsuffix + "_4.txt";
 
                     scanfile = scanfiles[index];

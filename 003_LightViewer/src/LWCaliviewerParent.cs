@@ -453,6 +453,7 @@ namespace LightViewer{
 			double sro = 0;
 			double hstr,pstr,rstr,tva,zShift;
 			hstr=pstr=rstr=zShift=tva=sro;
+			double.TryParse(textBox_realtime_calib_sro.Text, out sro);
 			if(double.TryParse(textBox_realtime_calib_heading.Text,out hstr)==true){
 				if(double.TryParse(textBox_realtime_calib_pitch.Text,out pstr)==true){
 					if(double.TryParse(textBox_realtime_calib_roll.Text,out rstr)==true){

@@ -1062,7 +1062,7 @@ namespace LightViewer
         }
         /// <summary>
         /// Copies the intensity range into the parent form's manualIntensityFrom/To fields, found
-        /// by name under panel5 and panel_insoffset. Exceptions are ignored, so a different parent
+        /// by name under panel5 and panel_xyzoffset. Exceptions are ignored, so a different parent
         /// layout only skips this step.
         /// </summary>
         private void scrollBarApply(){
@@ -1076,7 +1076,7 @@ namespace LightViewer
                         {
                             foreach (System.Windows.Forms.Control c02 in c.Controls)
                             {
-                                if (c02.Name == "panel_insoffset")
+                                if (c02.Name == "panel_xyzoffset")
                                 {
                                     foreach (System.Windows.Forms.Control c03 in c02.Controls)
                                     {

@@ -62,8 +62,8 @@ namespace LightViewer
         }
 
         /// <summary>
-        /// The MPD2 loader fills maxRanges and minRanges from vertex2xyz output divided by 1000 a
-        /// second time. The PREV3 loader stores raw file coordinates here.
+        /// The MPD2 loader fills maxRanges and minRanges from vertex2xyz output, in the mesh's
+        /// metres. The PREV3 loader stores raw file coordinates here.
         /// </summary>
         public Vector3 maxRanges;
         public Vector3 minRanges;
@@ -465,12 +465,8 @@ namespace LightViewer
             try
             {
 
-                // The base location is static and shared. Only the first load reads the header and
-                // fixes the origin, and all later files are offset against that same origin.
-                if (bLocOfPreview == null)
-                {
-                    bLocOfPreview = new baseLocationTime();
-                }
+                // Every file starts with its own header record, so each load reads it into a fresh base.
+                bLocOfPreview = new baseLocationTime();
 
                 if (!bLocOfPreview.isInit)
                 {
@@ -762,8 +758,8 @@ namespace LightViewer
                     );
                 mesh.position = pos;
 
-                mesh.maxRanges = new Vector3(maxX, maxY, maxZ) / 1000f;
-                mesh.minRanges = new Vector3(minX, minY, minZ) / 1000f;
+                mesh.maxRanges = new Vector3(maxX, maxY, maxZ);
+                mesh.minRanges = new Vector3(minX, minY, minZ);
 
 
                 mesh.practicalMaxRanges = new Vector3(0, 0, (float)pre_greatPos_Z);

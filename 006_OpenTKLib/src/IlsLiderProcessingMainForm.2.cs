@@ -338,6 +338,8 @@ namespace OpenTKLib
             for (int i = 0; i < scPaths.Length; i++)
             {
                 var eachPath = scPaths[i];
+                // Results go beside the scan file (a bare name is in the INS file's folder).
+                string scDir = Path.GetDirectoryName(Path.Combine(Path.GetDirectoryName(fpath), eachPath));
                 for (int j = 0; j < TIMEDIVNUM; j++)
                 {
                     if (setting.filters[j].enabled)
@@ -345,9 +347,9 @@ namespace OpenTKLib
                         if (setting.exportInXyz)
                         {
                             // Name pattern: <scan name><postfix>_<from HHmmss>-<to HHmmss>.<ext>
-                            // under <INS folder>\Result\<format>\. For example,
+                            // under <scan file folder>\Result\<format>\. For example,
                             // "A__20230401_101500_pp_101600-102000.las".
-                            fnamepath = Path.GetDirectoryName(fpath) + "\\Result\\Txt\\"
+                            fnamepath = scDir + "\\Result\\Txt\\"
                             + Path.GetFileNameWithoutExtension(eachPath) + postfix + "_"
                             + setting.filters[j].outputFromTime.ToString("HHmmss") + "-" + setting.filters[j].outputToTime.ToString("HHmmss") + ".txt";
 
@@ -359,7 +361,7 @@ namespace OpenTKLib
 
                         if (setting.exportDetailBinaryRow)
                         {
-                            fnamepath = Path.GetDirectoryName(fpath) + "\\Result\\Dbr\\"
+                            fnamepath = scDir + "\\Result\\Dbr\\"
                             + Path.GetFileNameWithoutExtension(eachPath) + postfix + "_"
                             + setting.filters[j].outputFromTime.ToString("HHmmss") + "-" + setting.filters[j].outputToTime.ToString("HHmmss") + ".dbr";
                             if (File.Exists(fnamepath))
@@ -370,7 +372,7 @@ namespace OpenTKLib
 
                         if (setting.exportInLas)
                         {
-                            fnamepath = Path.GetDirectoryName(fpath) + "\\Result\\Las\\"
+                            fnamepath = scDir + "\\Result\\Las\\"
                             + Path.GetFileNameWithoutExtension(eachPath) + postfix + "_"
                            + setting.filters[j].outputFromTime.ToString("HHmmss") + "-" + setting.filters[j].outputToTime.ToString("HHmmss") + ".las";
                             if (File.Exists(fnamepath))
@@ -381,7 +383,7 @@ namespace OpenTKLib
 
                         if (setting.exportInLatLon)
                         {
-                            fnamepath = Path.GetDirectoryName(fpath) + "\\Result\\Lla\\"
+                            fnamepath = scDir + "\\Result\\Lla\\"
                             + Path.GetFileNameWithoutExtension(eachPath) + postfix + "_"
                             + setting.filters[j].outputFromTime.ToString("HHmmss") + "-" + setting.filters[j].outputToTime.ToString("HHmmss") + ".lla";
                             if (File.Exists(fnamepath))
@@ -399,7 +401,7 @@ namespace OpenTKLib
                 // once outside the filter loop.
                 if (setting.outputDataForAdjust)
                 {
-                    fnamepath = Path.GetDirectoryName(fpath) + "\\Calibration\\"
+                    fnamepath = scDir + "\\Calibration\\"
                         + Path.GetFileNameWithoutExtension(eachPath) + ".mpd2";
                     if (File.Exists(fnamepath))
                     {
@@ -705,9 +707,9 @@ namespace OpenTKLib
                     MessageBox.Show(weltaRix.languageManager.getStr("PPandINSmismatch_en"), weltaRix.languageManager.getStr("Error_en"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                     this.textBox_imuDataPPFile.Text = "";
                 }
-                // This runs even after a mismatch. The nested handler call for the cleared text
-                // has already disabled the option, and this line re-enables it.
-                mio_radioButton_output_mpd.Enabled = true;
+                // After a mismatch the nested handler call for the cleared text has disabled the
+                // option, and it stays so.
+                mio_radioButton_output_mpd.Enabled = findRawDataname;
             }
         }
 
@@ -840,9 +842,9 @@ namespace OpenTKLib
 
                 Cursor.Current = Cursors.WaitCursor;
 
-                // The output folder defaults to "Result" beside the INS file, matching where the
-                // overwrite check looks.
-                textBox_outputFolder.Text = Path.GetDirectoryName(setting.insFileFullPath) + "\\Result";
+                // The folder kept in the settings comes back; otherwise the output folder defaults
+                // to "Result" beside the INS file.
+                textBox_outputFolder.Text = setted && Directory.Exists(setting.outputFolder) ? setting.outputFolder : Path.GetDirectoryName(setting.insFileFullPath) + "\\Result";
 
                 Application.DoEvents();
                 var d = new DateTime(1970, 1, 1, 0, 0, 0);

@@ -278,7 +278,7 @@ namespace OpenTKLib
             if (MessageBox.Show(languageManager.getStr("AbortProcessQ_en"), languageManager.getStr("Information_en"), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
                 processStopFlag = true;
-                m.processStopFlag = true;
+                if (m != null) m.processStopFlag = true;     // the Stop button and the Process menu are enabled before any run
 
                 inProcess(false);
             }
@@ -646,8 +646,8 @@ namespace OpenTKLib
 
         private void textBox_intensityFilter_TextChanged(object sender, EventArgs e)
         {
-            double.TryParse(textBox_intensityFilter.Text, out setting.filterIntensityValue);
-            double.TryParse(textBox_intensityFilterUpper.Text, out setting.filterIntensityMaxValue);
+            if (sender != textBox_intensityFilterUpper) double.TryParse(textBox_intensityFilter.Text, out setting.filterIntensityValue);
+            if (sender != textBox_intensityFilter) double.TryParse(textBox_intensityFilterUpper.Text, out setting.filterIntensityMaxValue);
             setting.saveSetting();
         }
 
@@ -694,7 +694,12 @@ namespace OpenTKLib
         {
             try
             {
-                if (setting.outputElevation == true)
+                // The geoid box goes first: its handler selects the fixed geoid, which the saved
+                // choice below then overrides.
+                bool outputElevation = setting.outputElevation;
+                textBox_fixed_geoid.Text = setting.geoidHeightUseForProcess.ToString();
+
+                if (outputElevation == true)
                 {
                     this.radioButton_output_fixed_geoid.Checked = true;
                     this.radioButton_output_ellapsoid.Checked = false;
@@ -704,8 +709,6 @@ namespace OpenTKLib
                     this.radioButton_output_fixed_geoid.Checked = false;
                     this.radioButton_output_ellapsoid.Checked = true;
                 }
-
-                textBox_fixed_geoid.Text = setting.geoidHeightUseForProcess.ToString();
 
                 int t = -1;
                 // Datums are stored as "JGD" plus a number or as a plain EPSG code; only a numeric
@@ -761,6 +764,9 @@ namespace OpenTKLib
                 this.checkBox_output_latlonalt.Checked = setting.exportInLatLon;
 
                 this.comboBox_outputColorMode.SelectedItem = setting.exportColorMode;
+                this.comboBox_txtFormat.SelectedItem = setting.textOutputFormat;
+                this.comboBox_dbrFormat.SelectedItem = setting.dbrOutputFormat;
+                this.comboBox_quality_output.SelectedIndex = setting.filterGnssQuality;
 
                 this.textBox_realtime_calib_heading.Text = setting.adjustmentValueH.ToString();
                 this.textBox_realtime_calib_pitch.Text = setting.adjustmentValueP.ToString();
@@ -829,7 +835,7 @@ namespace OpenTKLib
                 {
                     CalibParent.RemoveAt(i);
                 }
-                if (CalibParent[i].IsDisposed)
+                else if (CalibParent[i].IsDisposed)
                 {
                     CalibParent.RemoveAt(i);
                 }

@@ -280,25 +280,24 @@ namespace OpenTKLib
         private void comboBox_quality_output_SelectedIndexChanged(object sender, EventArgs e)
         {
             setting.filterGnssQualityEnabled = true;
-            // SelectedItem is compared by reference against literals. Any item that does not match
-            // disables the quality filter and sets its level to 0.
-            if (comboBox_quality_output.SelectedItem == "Q1以上")
+            // Any item that does not match disables the quality filter and sets its level to 0.
+            if ((string)comboBox_quality_output.SelectedItem == "Q1以上")
             {
                 setting.filterGnssQuality = 1;
             }
-            else if (comboBox_quality_output.SelectedItem == "Q2以上")
+            else if ((string)comboBox_quality_output.SelectedItem == "Q2以上")
             {
                 setting.filterGnssQuality = 2;
             }
-            else if (comboBox_quality_output.SelectedItem == "Q3以上")
+            else if ((string)comboBox_quality_output.SelectedItem == "Q3以上")
             {
                 setting.filterGnssQuality = 3;
             }
-            else if (comboBox_quality_output.SelectedItem == "Q4以上")
+            else if ((string)comboBox_quality_output.SelectedItem == "Q4以上")
             {
                 setting.filterGnssQuality = 4;
             }
-            else if (comboBox_quality_output.SelectedItem == "Q5以上")
+            else if ((string)comboBox_quality_output.SelectedItem == "Q5以上")
             {
                 setting.filterGnssQuality = 5;
             }
@@ -877,18 +876,15 @@ namespace OpenTKLib
             }
 
             /// <summary>
-            /// Walks the comma-separated PP row as fixed groups of field counts. Only alt, from the
-            /// third field of the first double group, and roll, pitch and heading, from the second
-            /// group, are stored. unixT, lat and lon are not set by this parser, so rows built
-            /// through it keep their field defaults.
+            /// Walks the comma-separated PP row as fixed groups of field counts: date and time give
+            /// unixT, the first double group lat, lon and alt, the second roll, pitch and heading.
             /// </summary>
             public void analize(string buf)
             {
                 //　・時刻付きデータ：　年月日,時刻（マイクロ秒）,緯度緯度標高（拡張1）,ロール・ピッチ・ヘディング（拡張2）,座標系（E/N/H）,緯度緯度標高（拡張3）,ECEF（拡張4）,速度（ENH）（拡張5）,速度（XYZ）（拡張6）
                 //　・共分散行列：　年月日,時刻（マイクロ秒）,tXX,tXY,tXZ,tYY,tYZ,tZZ
                 //　・DGPS,RTK-GPS:　年月日,時刻（マイクロ秒）,最終有効解l,最終有効解β,最終有効解h,基地局観測時刻,距離加重半径,有効基線数,モニタ,未使用,有効解非更新回数,補足衛星数（L1）,補足衛星数（L2）,未使用.. (以下、衛星情報（PRN,状態,方角,仰角）が"補足衛星数"の値の数分だけ繰り返す)
-                int[] intbuffarray = new[] {4, 2, 2, 2, 2 ,2, 2,6,
-            8,8,2,3,12,11,4,4,10,12,4,1,1,1 };
+                int[] intbuffarray = new[] {2};
                 int[] digitbuffarray = new[] {3, 3};
                 int[] uintbuffarray = new[] {2};
 
@@ -899,6 +895,10 @@ namespace OpenTKLib
 
                     if (i < intbuffarray.Length)
                     {
+                        if (j == 1)
+                        {
+                            this.unixT = DateTime.Parse(buff_split[0] + " " + token, CultureInfo.InvariantCulture);
+                        }
                         j++;
                         if (j >= intbuffarray[i])
                         {
@@ -918,6 +918,12 @@ namespace OpenTKLib
                                 case 0:
                                     switch (j)
                                     {
+                                        case 0:
+                                            this.lat = double.Parse(token, CultureInfo.InvariantCulture);
+                                            break;
+                                        case 1:
+                                            this.lon = double.Parse(token, CultureInfo.InvariantCulture);
+                                            break;
                                         case 2:
                                             this.alt = double.Parse(token, CultureInfo.InvariantCulture);
                                             break;

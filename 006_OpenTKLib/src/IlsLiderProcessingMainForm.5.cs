@@ -197,7 +197,7 @@ namespace OpenTKLib
                 setting.adjustmentValueH,
                 setting.heightOfset,
                 (int)setting.epsg,
-                setting.insPPFileFullPath.Replace(".pp", ".xlsx"),
+                Path.ChangeExtension(setting.insPPFileFullPath, ".xlsx"),
                 setting.insPPFileFullPath
                 );
             documentEdit.ShowDialog();

@@ -1151,6 +1151,7 @@ namespace OpenTKLib
             resources.ApplyResources(this.textBox_intensityFilterUpper, "textBox_intensityFilterUpper");
             this.textBox_intensityFilterUpper.ForeColor = System.Drawing.Color.White;
             this.textBox_intensityFilterUpper.Name = "textBox_intensityFilterUpper";
+            this.textBox_intensityFilterUpper.TextChanged += new System.EventHandler(this.textBox_intensityFilter_TextChanged);
             // 
             // label73
             // 

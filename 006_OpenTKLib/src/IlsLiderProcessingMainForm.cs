@@ -615,12 +615,11 @@ namespace OpenTKLib
                 // never be taken as a start folder.
                 if (arg.Trim().ToLower().IndexOf(".ins") > -1)
                 {
-                    if (System.IO.File.Exists(arg.Trim().ToLower()))
+                    if (System.IO.File.Exists(arg.Trim()))
                     {
-                        // The stored path is lower-cased. It still opens because Windows file
-                        // paths are not case-sensitive, but any later display or comparison sees
-                        // the lower-cased form.
-                        startINSfilename = arg.Trim().ToLower();
+                        // The path is kept as given, so the PP check compares the INS name
+                        // with its own case.
+                        startINSfilename = arg.Trim();
                         break;
                     }
                     continue;
@@ -629,18 +628,18 @@ namespace OpenTKLib
                 // settled by the .ins branch alone.
                 if (arg.Trim().ToLower().IndexOf(".imu") > -1)
                 {
-                    if (System.IO.File.Exists(arg.Trim().ToLower()))
+                    if (System.IO.File.Exists(arg.Trim()))
                     {
-                        startINSfilename = arg.Trim().ToLower();
+                        startINSfilename = arg.Trim();
                         break;
                     }
                     continue;
                 }
                 // Only an argument that is neither an .ins nor an .imu name reaches this test. An
                 // existing folder ends the scan just as a file does.
-                if (System.IO.Directory.Exists(arg.Trim().ToLower()))
+                if (System.IO.Directory.Exists(arg.Trim()))
                 {
-                    startINSFoldername = arg.Trim().ToLower();
+                    startINSFoldername = arg.Trim();
                     break;
                 }
             }

@@ -109,7 +109,7 @@ namespace OpenTKLib
             double[] m2 = forwardMercator(lat2, lon2);
 
             double i = Math.Cos(lat1 * Math.PI / 180);
-            return Math.Abs(Math.Sqrt(Math.Pow(m2[0] - m1[0], 2) + Math.Pow(m2[1] - m1[1], 2)) / i);
+            return Math.Abs(Math.Sqrt(Math.Pow(m2[0] - m1[0], 2) + Math.Pow(m2[1] - m1[1], 2)) * i);
         }
 
         private double[] forwardMercator(double lat, double lon)
@@ -179,6 +179,7 @@ namespace OpenTKLib
 
         private void documentEdit_Shown(object sender, EventArgs e)
         {
+            if (epsg == 0 || !File.Exists(excel) || !File.Exists(ppfile)) return;   // Mono は Load で閉じても Shown を呼ぶ
             this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
             System.Windows.Forms.Application.DoEvents();
             getExcelData();
@@ -213,8 +214,6 @@ namespace OpenTKLib
             double maxCordinateLon = -180;
             double minCordinateLon = 180;
             int intEpsg = 0;
-
-            double[] baseLonLat = new double[] { baseLon, baseLat };
 
             //PPと固定局位置
             using (StreamReader sr = new StreamReader(ppfile))
@@ -359,6 +358,7 @@ namespace OpenTKLib
             eh.setValue("様式3", 11, 17, intEpsg.ToString());
 
             //基地局位置
+            double[] baseLonLat = new double[] { baseLon, baseLat };
             eh.setValue("様式3", 12, 17, baseLonLat[0].ToString("F4"));
             eh.setValue("様式3", 13, 17, baseLonLat[1].ToString("F4"));
 
