@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using LightViewer;
 using OpenTKLib;
@@ -36,115 +35,68 @@ namespace Tests
             return Path.Combine(dir, "Calibration", "scan.mpd2");
         }
 
-        static IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(k => new[] { k }.Concat(All(k)));
-
-        /// <summary>Answers file dialogs with path, other modal boxes with OK, until disposed.</summary>
-        static Timer Answer(string path)
-        {
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.DialogResult == DialogResult.None).ToArray())
-                {
-                    ComboBox name = All(f).OfType<ComboBox>().FirstOrDefault(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown);
-                    if (name == null) { f.DialogResult = DialogResult.OK; continue; }
-                    name.Text = path;
-                    All(f).OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
-                }
-            };
-            timer.Start();
-            return timer;
-        }
-
         static void OpenTool(IlsLiderProcessingMainForm form, string mpd2)
         {
-            using (Answer(mpd2))
-                typeof(IlsLiderProcessingMainForm).GetMethod("キャリブレーションツールCToolStripMenuItem_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+            using (MainFormTests.AnswerDialogs(answer: MainFormTests.AnswerFileDialog(mpd2)))
+                MainFormTests.CallHandler(form, "キャリブレーションツールCToolStripMenuItem_Click");
             Application.DoEvents();
         }
 
-        static void Click(Form form, string name) =>
-            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(MainFormTests.Find<Control>(form, name), new object[] { EventArgs.Empty });
-
-        static string NewDir()
+        [Fact]
+        public void ToolEditsTheMainWindowLiveKeepingSroSavesAndReadsClbAndClosesItsViews() => MainFormTests.InTempFolder(dir =>
         {
-            string dir = Path.Combine(Path.GetTempPath(), "calibtool_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            return dir;
-        }
+            string mpd2 = Mpd2(dir, 1000123.4, 0);
+            using (var form = MainFormTests.Open())
+            {
+                var main = new Dictionary<string, string> { { "textBox_realtime_calib_roll", "0.1" }, { "textBox_realtime_calib_pitch", "-0.2" }, { "textBox_realtime_calib_heading", "0.5" },
+                    { "textBox_zOffset", "0.05" }, { "textBox_realtime_calib_tva", "0" }, { "textBox_realtime_calib_sro", "0.3" } };
+                foreach (var kv in main) MainFormTests.Find<TextBox>(form, kv.Key).Text = kv.Value;
+                OpenTool(form, mpd2);
+                LWCaliviewerParent tool = form.CalibParent.Single();
+                Assert.Equal("0.5", tool.textBox_realtime_calib_heading.Text);
+
+                MainFormTests.Click(tool, "buttonAdj_R_P100");   // roll + 0.01
+                Assert.Equal(0.11, double.Parse(MainFormTests.Find<TextBox>(form, "textBox_realtime_calib_roll").Text), 6);
+                Assert.Equal(0.3, double.Parse(MainFormTests.Find<TextBox>(form, "textBox_realtime_calib_sro").Text), 6);
+                Assert.Equal(0.05, double.Parse(MainFormTests.Find<TextBox>(form, "textBox_zOffset").Text), 6);
+
+                string clb = Path.Combine(dir, "Calibration", "set.clb");
+                using (MainFormTests.AnswerDialogs(answer: MainFormTests.AnswerFileDialog(clb))) MainFormTests.Click(tool, "labelSave");
+                Assert.Contains("RollAdjustment=0.11", File.ReadAllLines(clb));
+                tool.textBox_realtime_calib_roll.Text = "2";
+                using (MainFormTests.AnswerDialogs(answer: MainFormTests.AnswerFileDialog(clb))) MainFormTests.Click(tool, "labelRead");
+                Assert.Equal("0.11", tool.textBox_realtime_calib_roll.Text);
+
+                MainFormTests.Click(tool, "labelScreen");
+                Application.DoEvents();
+                LWCaliviewer view = Application.OpenForms.OfType<LWCaliviewer>().Single();
+                tool.Close();
+                Assert.True(view.IsDisposed);
+            }
+        });
 
         [Fact]
-        public void ToolEditsTheMainWindowLiveKeepingSroSavesAndReadsClbAndClosesItsViews()
+        public void OneToolAtATimeAndAReopenedToolReadsTheNewFilesOwnHeader() => MainFormTests.InTempFolder(dirA => MainFormTests.InTempFolder(dirB =>
         {
-            string dir = NewDir();
-            try
+            string a = Mpd2(dirA, 1000123.4, 0.5), b = Mpd2(dirB, 5000321.9, 0.25);
+            using (var form = MainFormTests.Open())
             {
-                string mpd2 = Mpd2(dir, 1000123.4, 0);
-                using (var form = MainFormTests.Open())
-                {
-                    var main = new Dictionary<string, string> { { "textBox_realtime_calib_roll", "0.1" }, { "textBox_realtime_calib_pitch", "-0.2" }, { "textBox_realtime_calib_heading", "0.5" },
-                        { "textBox_zOffset", "0.05" }, { "textBox_realtime_calib_tva", "0" }, { "textBox_realtime_calib_sro", "0.3" } };
-                    foreach (var kv in main) MainFormTests.Find<TextBox>(form, kv.Key).Text = kv.Value;
-                    OpenTool(form, mpd2);
-                    LWCaliviewerParent tool = form.CalibParent.Single();
-                    Assert.Equal("0.5", tool.textBox_realtime_calib_heading.Text);
+                MainFormTests.Find<TextBox>(form, "textBox_realtime_calib_tva").Text = "0";
+                form.CalibParent.Add(null);   // a lost entry is dropped before the check
+                OpenTool(form, a);
+                LWCaliviewerParent tool = form.CalibParent.Single();
+                OpenTool(form, b);            // refused with a message while one is open
+                Assert.Same(tool, form.CalibParent.Single());
+                tool.Close();
 
-                    Click(tool, "buttonAdj_R_P100");   // roll + 0.01
-                    Assert.Equal(0.11, double.Parse(MainFormTests.Find<TextBox>(form, "textBox_realtime_calib_roll").Text), 6);
-                    Assert.Equal(0.3, double.Parse(MainFormTests.Find<TextBox>(form, "textBox_realtime_calib_sro").Text), 6);
-                    Assert.Equal(0.05, double.Parse(MainFormTests.Find<TextBox>(form, "textBox_zOffset").Text), 6);
-
-                    string clb = Path.Combine(dir, "Calibration", "set.clb");
-                    using (Answer(clb)) Click(tool, "labelSave");
-                    Assert.Contains("RollAdjustment=0.11", File.ReadAllLines(clb));
-                    tool.textBox_realtime_calib_roll.Text = "2";
-                    using (Answer(clb)) Click(tool, "labelRead");
-                    Assert.Equal("0.11", tool.textBox_realtime_calib_roll.Text);
-
-                    Click(tool, "labelScreen");
-                    Application.DoEvents();
-                    LWCaliviewer view = Application.OpenForms.OfType<LWCaliviewer>().Single();
-                    tool.Close();
-                    Assert.True(view.IsDisposed);
-                }
+                OpenTool(form, b);
+                tool = form.CalibParent.Single();
+                Mesh model = MainFormTests.PrivateField<Mesh>(tool, "calibModel");
+                Assert.Equal(new[] { 5000.321, 2000.456, 30.089 }, new[] { model.baseX, model.baseY, model.baseZ });
+                Assert.Equal(0.25, Mesh.scannerAngleOffset);
+                Assert.Equal(2, model.maxRanges.X - model.minRanges.X, 3);   // m, as the view sizes itself by it
+                tool.Close();
             }
-            finally
-            {
-                Directory.Delete(dir, true);
-            }
-        }
-
-        [Fact]
-        public void OneToolAtATimeAndAReopenedToolReadsTheNewFilesOwnHeader()
-        {
-            string dirA = NewDir(), dirB = NewDir();
-            try
-            {
-                string a = Mpd2(dirA, 1000123.4, 0.5), b = Mpd2(dirB, 5000321.9, 0.25);
-                using (var form = MainFormTests.Open())
-                {
-                    MainFormTests.Find<TextBox>(form, "textBox_realtime_calib_tva").Text = "0";
-                    form.CalibParent.Add(null);   // a lost entry is dropped before the check
-                    OpenTool(form, a);
-                    LWCaliviewerParent tool = form.CalibParent.Single();
-                    OpenTool(form, b);            // refused with a message while one is open
-                    Assert.Same(tool, form.CalibParent.Single());
-                    tool.Close();
-
-                    OpenTool(form, b);
-                    tool = form.CalibParent.Single();
-                    Mesh model = (Mesh)typeof(LWCaliviewerParent).GetField("calibModel", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(tool);
-                    Assert.Equal(new[] { 5000.321, 2000.456, 30.089 }, new[] { model.baseX, model.baseY, model.baseZ });
-                    Assert.Equal(0.25, Mesh.scannerAngleOffset);
-                    Assert.Equal(2, model.maxRanges.X - model.minRanges.X, 3);   // m, as the view sizes itself by it
-                    tool.Close();
-                }
-            }
-            finally
-            {
-                Directory.Delete(dirA, true);
-                Directory.Delete(dirB, true);
-            }
-        }
+        }));
     }
 }

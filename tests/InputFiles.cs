@@ -48,9 +48,11 @@ namespace Tests
             return path;
         }
 
-        // NovAtel log of `len` bytes: sync, GPS week u16 and ms u32 in the header (at +6/+8 for the short INSPVAS
-        // header, +14/+16 for the long ones), `body` at `at`.
-        static byte[] Log(int len, byte[] sync, DateTime t, int at, byte[] body)
+        /// <summary>
+        /// A NovAtel log of `len` bytes: sync, GPS week u16 and ms u32 in the header (at +6/+8 for the short INSPVAS
+        /// header, +14/+16 for the long ones), `body` at `at`.
+        /// </summary>
+        public static byte[] Log(int len, byte[] sync, DateTime t, int at, byte[] body)
         {
             var r = new byte[len];
             sync.CopyTo(r, 0);

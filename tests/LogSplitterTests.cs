@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
@@ -67,10 +66,8 @@ namespace Tests
         }
 
         [Fact]
-        public void OrthoColorWeightsTheNearPixelMost()
+        public void OrthoColorWeightsTheNearPixelMost() => MainFormTests.InTempFolder(dir =>
         {
-            string dir = Path.Combine(Path.GetTempPath(), "ortho" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
             try
             {
                 using (var bmp = new Bitmap(2, 2))
@@ -93,9 +90,8 @@ namespace Tests
             }
             finally
             {
-                Directory.Delete(dir, true);
                 File.Delete(dir + "\\o.bpw");
             }
-        }
+        });
     }
 }

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using LightViewer;
 using OpenTK;
@@ -35,7 +34,7 @@ namespace Tests
         /// <summary>The floats the mesh uploaded to its vertex buffer.</summary>
         static float[] Uploaded(Mesh mesh)
         {
-            int vbo = (int)typeof(Mesh).GetField("vbo", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(mesh);
+            int vbo = MainFormTests.PrivateField<int>(mesh, "vbo");
             GL.BindBuffer(BufferTarget.ArrayBuffer, vbo);
             int size;
             GL.GetBufferParameter(BufferTarget.ArrayBuffer, BufferParameterName.BufferSize, out size);
@@ -68,48 +67,33 @@ namespace Tests
                 0, 0, 0, imuX, imuY, imuZ, 0, null);
         }
 
-        static string NewDir()
-        {
-            string dir = Path.Combine(Path.GetTempPath(), "meshtest_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            return dir;
-        }
-
         [Fact]
-        public void Prev3FromExportManagerLoadsEveryPointWithBaseAndPackedAttributes()
+        public void Prev3FromExportManagerLoadsEveryPointWithBaseAndPackedAttributes() => MainFormTests.InTempFolder(dir =>
         {
-            string dir = NewDir();
-            try
-            {
-                ExportManager em = Exporter(dir, false);
-                // mm; the first point becomes the file's origin
-                Write(em, 1.5, 1000500, 2000250, 30000, 4, 5000, -1, 123.7, 2, 3, 0, 0, 0, 0, 0, 0);
-                Write(em, 3.5, 1002500, 2000750, 31500, 1, 5000, -1, 280, 1, 1, 0, 0, 0, 0, 0, 0);
-                Write(em, 3.6, 1000000, 2001000, 30400, 0, 5000, -1, 7, 4, 4, 0, 0, 0, 0, 0, 0);
-                Write(em, 9.0, 1000000, 2001000, 30400, 1, 5000, -1, 7, 1, 1, 0, 0, 0, 0, 0, 0); // no window
-                em.closeAll();
+            ExportManager em = Exporter(dir, false);
+            // mm; the first point becomes the file's origin
+            Write(em, 1.5, 1000500, 2000250, 30000, 4, 5000, -1, 123.7, 2, 3, 0, 0, 0, 0, 0, 0);
+            Write(em, 3.5, 1002500, 2000750, 31500, 1, 5000, -1, 280, 1, 1, 0, 0, 0, 0, 0, 0);
+            Write(em, 3.6, 1000000, 2001000, 30400, 0, 5000, -1, 7, 4, 4, 0, 0, 0, 0, 0, 0);
+            Write(em, 9.0, 1000000, 2001000, 30400, 1, 5000, -1, 7, 1, 1, 0, 0, 0, 0, 0, 0); // no window
+            em.closeAll();
 
-                WithGL(() =>
-                {
-                    Shader shader = Shader.LoadFromFile("Shaders\\DispVS.glsl", "Shaders\\DispFS.glsl");
-                    Mesh mesh = Mesh.LoadFromPREV3File(Path.Combine(dir, "Preview", "scan.prev3"), shader);
-
-                    Assert.Equal(new[] { 1000.5, 2000.25, 30.0 }, new[] { mesh.baseX, mesh.baseY, mesh.baseZ });
-                    float[] v = Uploaded(mesh);
-                    Assert.Equal(3 * 4, v.Length);
-                    Assert.Equal(new float[] { 0, 0, 0, 123 + 1 * 256 + 2 * 1024 + 4 * 4096 + 0 * 32768 }, Slice(v, 0));
-                    // intensity is clamped to 255; window 2 sits in the fraction of the file's float
-                    Assert.Equal(new float[] { 2, 0.5f, 1.5f, 255 + 0 + 0 + 1 * 4096 + 2 * 32768 }, Slice(v, 1));
-                    Assert.Equal(new float[] { -0.5f, 0.75f, 0.4f, 7 + 3 * 256 + 3 * 1024 + 0 + 2 * 32768 }, Slice(v, 2));
-                    Assert.Equal(new Vector3(2, 0.75f, 1.5f), mesh.maxRanges);
-                    Assert.Equal(new Vector3(-0.5f, 0, 0), mesh.minRanges);
-                });
-            }
-            finally
+            WithGL(() =>
             {
-                Directory.Delete(dir, true);
-            }
-        }
+                Shader shader = Shader.LoadFromFile("Shaders\\DispVS.glsl", "Shaders\\DispFS.glsl");
+                Mesh mesh = Mesh.LoadFromPREV3File(Path.Combine(dir, "Preview", "scan.prev3"), shader);
+
+                Assert.Equal(new[] { 1000.5, 2000.25, 30.0 }, new[] { mesh.baseX, mesh.baseY, mesh.baseZ });
+                float[] v = Uploaded(mesh);
+                Assert.Equal(3 * 4, v.Length);
+                Assert.Equal(new float[] { 0, 0, 0, 123 + 1 * 256 + 2 * 1024 + 4 * 4096 + 0 * 32768 }, Slice(v, 0));
+                // intensity is clamped to 255; window 2 sits in the fraction of the file's float
+                Assert.Equal(new float[] { 2, 0.5f, 1.5f, 255 + 0 + 0 + 1 * 4096 + 2 * 32768 }, Slice(v, 1));
+                Assert.Equal(new float[] { -0.5f, 0.75f, 0.4f, 7 + 3 * 256 + 3 * 1024 + 0 + 2 * 32768 }, Slice(v, 2));
+                Assert.Equal(new Vector3(2, 0.75f, 1.5f), mesh.maxRanges);
+                Assert.Equal(new Vector3(-0.5f, 0, 0), mesh.minRanges);
+            });
+        });
 
         static float[] Slice(float[] v, int i)
         {
@@ -120,41 +104,33 @@ namespace Tests
         }
 
         [Fact]
-        public void Mpd2FromExportManagerLoadsEveryRecordWithBaseAndPose()
+        public void Mpd2FromExportManagerLoadsEveryRecordWithBaseAndPose() => MainFormTests.InTempFolder(dir =>
         {
-            string dir = NewDir();
-            try
-            {
-                ExportManager em = Exporter(dir, true);
-                // the header record: length 0, intensity 255, heading 0; roll/pitch carry SAO/TVO
-                Write(em, 0, 0, 0, 0, 1, 0, 0, 255, 1, 1, 0.25, 0.5, 0, 1000123.4, 2000456.7, 30089.9);
-                Write(em, 1.5, 0, 0, 0, 1, 12000, -1.5, 100, 1, 1, 1, 2, 90, 1000223.4, 2000456.7, 30089.9);
-                Write(em, 3.5, 0, 0, 0, 1, 8000, -1.0, 50, 1, 1, -1, 0, 180, 1001123.4, 2000456.7, 30089.9);
-                em.closeAll();
+            ExportManager em = Exporter(dir, true);
+            // the header record: length 0, intensity 255, heading 0; roll/pitch carry SAO/TVO
+            Write(em, 0, 0, 0, 0, 1, 0, 0, 255, 1, 1, 0.25, 0.5, 0, 1000123.4, 2000456.7, 30089.9);
+            Write(em, 1.5, 0, 0, 0, 1, 12000, -1.5, 100, 1, 1, 1, 2, 90, 1000223.4, 2000456.7, 30089.9);
+            Write(em, 3.5, 0, 0, 0, 1, 8000, -1.0, 50, 1, 1, -1, 0, 180, 1001123.4, 2000456.7, 30089.9);
+            em.closeAll();
 
-                WithGL(() =>
-                {
-                    Shader shader = Shader.LoadFromString(
-                        "#version 330\nin vec4 vertex_xyzl;in vec4 vertex_rpha;in float vertex_info1;in float vertex_info2;void main(){gl_Position=vec4(vertex_xyzl.xyz+vertex_rpha.xyz,vertex_info1+vertex_info2);}",
-                        "#version 330\nvoid main(){gl_FragColor=vec4(1);}");
-                    Mesh mesh = Mesh.LoadFromMPD2File(Path.Combine(dir, "Calibration", "scan.mpd2"), shader);
-
-                    Assert.Equal(new[] { 1000.123, 2000.456, 30.089 }, new[] { mesh.baseX, mesh.baseY, mesh.baseZ });
-                    Assert.Equal(0.25, Mesh.scannerRadiusOffset);
-                    Assert.Equal(0.5, Mesh.scannerAngleOffset);
-                    float[] v = Uploaded(mesh);
-                    Assert.Equal(2 * 10, v.Length);
-                    float d = (float)(Math.PI / 180.0);
-                    // (x, y, z, range) in m from the base; (roll, pitch, heading, scan angle) in rad; info1; group * 2^26
-                    AssertClose(new[] { 0.1f + 0.0004f, 0.0007f, 0.0009f, 12, 1 * d, 2 * d, 90 * d, -1.5f, 0, 0 }, v, 0);
-                    AssertClose(new[] { 1.0004f, 0.0007f, 0.0009f, 8, -1 * d, 0, 180 * d, -1.0f, 0, 2 * 67108864f }, v, 10);
-                });
-            }
-            finally
+            WithGL(() =>
             {
-                Directory.Delete(dir, true);
-            }
-        }
+                Shader shader = Shader.LoadFromString(
+                    "#version 330\nin vec4 vertex_xyzl;in vec4 vertex_rpha;in float vertex_info1;in float vertex_info2;void main(){gl_Position=vec4(vertex_xyzl.xyz+vertex_rpha.xyz,vertex_info1+vertex_info2);}",
+                    "#version 330\nvoid main(){gl_FragColor=vec4(1);}");
+                Mesh mesh = Mesh.LoadFromMPD2File(Path.Combine(dir, "Calibration", "scan.mpd2"), shader);
+
+                Assert.Equal(new[] { 1000.123, 2000.456, 30.089 }, new[] { mesh.baseX, mesh.baseY, mesh.baseZ });
+                Assert.Equal(0.25, Mesh.scannerRadiusOffset);
+                Assert.Equal(0.5, Mesh.scannerAngleOffset);
+                float[] v = Uploaded(mesh);
+                Assert.Equal(2 * 10, v.Length);
+                float d = (float)(Math.PI / 180.0);
+                // (x, y, z, range) in m from the base; (roll, pitch, heading, scan angle) in rad; info1; group * 2^26
+                AssertClose(new[] { 0.1f + 0.0004f, 0.0007f, 0.0009f, 12, 1 * d, 2 * d, 90 * d, -1.5f, 0, 0 }, v, 0);
+                AssertClose(new[] { 1.0004f, 0.0007f, 0.0009f, 8, -1 * d, 0, 180 * d, -1.0f, 0, 2 * 67108864f }, v, 10);
+            });
+        });
 
         static void AssertClose(float[] expected, float[] v, int at)
         {

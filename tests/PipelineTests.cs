@@ -2,7 +2,6 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using OpenTKLib;
 using weltaRix;
@@ -20,12 +19,6 @@ namespace Tests
         const int Cycles = 240;                                  // 240 × 148 bytes: more than one 32 KB read
         const double Seconds = Cycles * InputFiles.CycleMs / 1000.0;
         static readonly DateTime From = InputFiles.T0.AddSeconds(-1), To = InputFiles.T0.AddSeconds(Seconds + 1);
-        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
-
-        static void Handler(IlsLiderProcessingMainForm form, string name) =>
-            typeof(IlsLiderProcessingMainForm).GetMethod(name, Any).Invoke(form, new object[] { null, EventArgs.Empty });
-
-        static T Get<T>(Form form, string name) where T : Control => MainFormTests.Find<T>(form, name);
 
         /// <summary>
         /// The main form with `ins` opened (its .pp and .scn picked up beside it), EPSG 6677 as projectionSelect's
@@ -34,24 +27,15 @@ namespace Tests
         static IlsLiderProcessingMainForm Open(string ins, DateTime from, DateTime to)
         {
             var form = MainFormTests.Open();
-            Get<TextBox>(form, "textBox_imuDataFile").Text = ins;
-            typeof(IlsLiderProcessingMainForm).GetField("selectedEpsg", Any).SetValue(form, 6677);
-            Get<TextBox>(form, "textBox_selectedEpsg").Text = proj4wrapper.EPSG[6677].projName;
-            Get<CheckBox>(form, "checkBox_calib1").Checked = true;
-            Get<DateTimePicker>(form, "CalibDateFrom_1").Value = from;
-            Get<DateTimePicker>(form, "CalibDateTo_1").Value = to;
-            foreach (string f in new[] { "xyz", "las", "latlonalt", "dbr" }) Get<CheckBox>(form, "checkBox_output_" + f).Checked = true;
-            Get<ComboBox>(form, "comboBox_txtFormat").SelectedItem = "X,Y,Z,I,R,G,B,E,Q,T(.txt)";
+            MainFormTests.Find<TextBox>(form, "textBox_imuDataFile").Text = ins;
+            MainFormTests.SetPrivateField(form, "selectedEpsg", 6677);
+            MainFormTests.Find<TextBox>(form, "textBox_selectedEpsg").Text = proj4wrapper.EPSG[6677].projName;
+            MainFormTests.Find<CheckBox>(form, "checkBox_calib1").Checked = true;
+            MainFormTests.Find<DateTimePicker>(form, "CalibDateFrom_1").Value = from;
+            MainFormTests.Find<DateTimePicker>(form, "CalibDateTo_1").Value = to;
+            foreach (string f in new[] { "xyz", "las", "latlonalt", "dbr" }) MainFormTests.Find<CheckBox>(form, "checkBox_output_" + f).Checked = true;
+            MainFormTests.Find<ComboBox>(form, "comboBox_txtFormat").SelectedItem = "X,Y,Z,I,R,G,B,E,Q,T(.txt)";
             return form;
-        }
-
-        /// <summary>Makes a fresh folder, runs the test in it and deletes it.</summary>
-        static void InDir(Action<string> test)
-        {
-            string dir = Path.Combine(Path.GetTempPath(), "pipe_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            try { test(dir); }
-            finally { Directory.Delete(dir, true); }
         }
 
         /// <summary>Opens the INS and presses the start icon, answering every question with `answer`.</summary>
@@ -61,7 +45,7 @@ namespace Tests
             using (var form = Open(ins, From, To))
             {
                 choose?.Invoke(form);
-                Handler(form, "button1_Click_2");
+                MainFormTests.CallHandler(form, "button1_Click_2");
             }
         }
 
@@ -108,7 +92,7 @@ namespace Tests
         }
 
         [Fact]
-        public void AbsoluteUtcWithPpWritesEveryCycleOnceInEachFormat() => InDir(dir =>
+        public void AbsoluteUtcWithPpWritesEveryCycleOnceInEachFormat() => MainFormTests.InTempFolder(dir =>
         {
             string ins = Ins(dir, true);
             Pp(dir);
@@ -126,21 +110,21 @@ namespace Tests
         });
 
         [Fact]
-        public void MarkModeWithRawInsPlacesCyclesByTheirMarksAtGeoidHeight() => InDir(dir =>
+        public void MarkModeWithRawInsPlacesCyclesByTheirMarksAtGeoidHeight() => MainFormTests.InTempFolder(dir =>
         {
             string ins = Ins(dir, false);
             string scn = InputFiles.Scn(dir, "S", Cycles, false);
-            Run(ins, DialogResult.Yes, form => Get<TextBox>(form, "textBox_fixed_geoid").Text = "30");      // and go on without a PP
+            Run(ins, DialogResult.Yes, form => MainFormTests.Find<TextBox>(form, "textBox_fixed_geoid").Text = "30");      // and go on without a PP
             AssertScene(scn, Cycles, 10);
         });
 
         [Fact]
-        public void AdjustmentModeWritesTheMpd2Only() => InDir(dir =>
+        public void AdjustmentModeWritesTheMpd2Only() => MainFormTests.InTempFolder(dir =>
         {
             string ins = Ins(dir, false);
             Pp(dir);
             string scn = InputFiles.Scn(dir, "S", Cycles, false);
-            Run(ins, DialogResult.Yes, form => Get<RadioButton>(form, "mio_radioButton_output_mpd").Checked = true);
+            Run(ins, DialogResult.Yes, form => MainFormTests.Find<RadioButton>(form, "mio_radioButton_output_mpd").Checked = true);
             long len = new FileInfo(Path.Combine(dir, "Calibration", Path.GetFileNameWithoutExtension(scn) + ".mpd2")).Length;
             Assert.Equal(72 * ((Cycles - 1) * InputFiles.Beams + 1), len);
             Assert.False(Directory.Exists(Path.Combine(dir, "Result", "Txt")));
@@ -152,7 +136,7 @@ namespace Tests
         /// (the others are empty and must not be read).
         /// </summary>
         [Fact]
-        public void OnlyScanFilesReachingIntoTheWindowsAreProcessed() => InDir(dir =>
+        public void OnlyScanFilesReachingIntoTheWindowsAreProcessed() => MainFormTests.InTempFolder(dir =>
         {
             string ins = Ins(dir, true);
             Pp(dir);
@@ -160,7 +144,7 @@ namespace Tests
             foreach (int h in new[] { -1, 1 }) File.WriteAllBytes(Path.Combine(dir, "S__" + InputFiles.T0.AddHours(h).ToString("yyyyMMdd_HHmmss") + ".scn"), new byte[0]);
             using (MainFormTests.AnswerDialogs(DialogResult.Yes))
             using (var form = Open(ins, InputFiles.T0.AddSeconds(1), InputFiles.T0.AddSeconds(2)))
-                Handler(form, "button1_Click_2");
+                MainFormTests.CallHandler(form, "button1_Click_2");
             string log = File.ReadAllText(Directory.GetFiles(Path.Combine(dir, "Log")).Single());
             Assert.Equal(new[] { Path.GetFileName(scn) }, log.Split('\n').Where(l => l.StartsWith("SCAN File:")).Select(l => Path.GetFileName(l.Trim().Replace('\\', '/'))));
             Assert.Equal(new[] { Path.GetFileNameWithoutExtension(scn) + "_pp_030011-030012.txt" }, Directory.GetFiles(Path.Combine(dir, "Result", "Txt")).Select(Path.GetFileName));
@@ -168,7 +152,7 @@ namespace Tests
 
         /// <summary>The run asks before overwriting results beside a scan file picked from another folder; No keeps them.</summary>
         [Fact]
-        public void ExistingResultsAreKeptWhenTheUserDeclinesToOverwrite() => InDir(dir =>
+        public void ExistingResultsAreKeptWhenTheUserDeclinesToOverwrite() => MainFormTests.InTempFolder(dir =>
         {
             string ins = Ins(dir, true);
             Pp(dir);
@@ -176,13 +160,13 @@ namespace Tests
             string old = Path.Combine(dir, "sub", "Result", "Txt", Path.GetFileNameWithoutExtension(scn) + "_pp_" + From.ToString("HHmmss") + "-" + To.ToString("HHmmss") + ".txt");
             Directory.CreateDirectory(Path.GetDirectoryName(old));
             File.WriteAllText(old, "old");
-            Run(ins, DialogResult.No, form => Get<TextBox>(form, "textBox_scannerDataFile").Text = scn);
+            Run(ins, DialogResult.No, form => MainFormTests.Find<TextBox>(form, "textBox_scannerDataFile").Text = scn);
             Assert.Equal("old", File.ReadAllText(old));
             Assert.False(Directory.Exists(Path.Combine(dir, "Log")));
         });
 
         [Fact]
-        public void StopEndsTheRunBeforeTheNextScanFile() => InDir(dir =>
+        public void StopEndsTheRunBeforeTheNextScanFile() => MainFormTests.InTempFolder(dir =>
         {
             string ins = InputFiles.Ins(dir, "20200601_run.ins", 2 * Seconds, true);
             InputFiles.Pp(dir, "20200601_run.pp", "20200601_run.ins", 2 * Seconds);
@@ -192,12 +176,12 @@ namespace Tests
             using (var form = Open(ins, From, To.AddSeconds(Seconds)))
             using (var stop = new Timer { Interval = 20 })
             {
-                stop.Tick += (s, e) => { if (Get<PictureBox>(form, "pictureBox_stopProcess").Visible) { stop.Stop(); Handler(form, "button10_Click"); } };
-                Handler(form, "button10_Click");                 // the Stop button is there before any run too
+                stop.Tick += (s, e) => { if (MainFormTests.Find<PictureBox>(form, "pictureBox_stopProcess").Visible) { stop.Stop(); MainFormTests.CallHandler(form, "button10_Click"); } };
+                MainFormTests.CallHandler(form, "button10_Click");   // the Stop button is there before any run too
                 stop.Start();
-                Handler(form, "button1_Click_2");
+                MainFormTests.CallHandler(form, "button1_Click_2");
                 Assert.False(form.processStopFlag);
-                Assert.True(Get<PictureBox>(form, "pictureBox_startprocess").Enabled && Get<TextBox>(form, "textBox_imuDataFile").Enabled);
+                Assert.True(MainFormTests.Find<PictureBox>(form, "pictureBox_startprocess").Enabled && MainFormTests.Find<TextBox>(form, "textBox_imuDataFile").Enabled);
             }
             string txt = Path.Combine(dir, "Result", "Txt");
             Assert.DoesNotContain(Directory.Exists(txt) ? Directory.GetFiles(txt) : new string[0], f => f.Contains(Path.GetFileNameWithoutExtension(second)));
@@ -205,27 +189,18 @@ namespace Tests
 
         /// <summary>initialcalib.cfg holds the INS header's mounting angles plus the typed adjustments; the save dialog is answered with its Save button.</summary>
         [Fact]
-        public void InitialCalibrationFileAddsTheAdjustmentsToTheMountingAngles() => InDir(dir =>
+        public void InitialCalibrationFileAddsTheAdjustmentsToTheMountingAngles() => MainFormTests.InTempFolder(dir =>
         {
             string ins = Ins(dir, true);
             string header = "SN=X1\r\nImuToScannerMountOffset_R=0.5\r\nImuToScannerMountOffset_P=-0.25\r\nImuToScannerMountOffset_H=90\r\n";
             File.WriteAllBytes(ins, System.Text.Encoding.ASCII.GetBytes(header).Concat(File.ReadAllBytes(ins)).ToArray());
-            using (var answer = new Timer { Interval = 50 })
+            using (MainFormTests.AnswerDialogs(answer: MainFormTests.AnswerFileDialog()))
             using (var form = MainFormTests.Open())
             {
-                answer.Tick += (s, e) =>
-                {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
-                    {
-                        var save = f.Controls.Cast<Control>().OfType<Button>().FirstOrDefault(b => b.Text == "Save");
-                        if (save != null) save.PerformClick(); else f.DialogResult = DialogResult.OK;
-                    }
-                };
-                answer.Start();
-                Get<TextBox>(form, "textBox_imuDataFile").Text = ins;
-                Get<TextBox>(form, "textBox_realtime_calib_roll").Text = "0.02";
-                Get<TextBox>(form, "textBox_realtime_calib_heading").Text = "-1.5";
-                Handler(form, "初期キャリブレーション用ファイル作成TToolStripMenuItem_Click");
+                MainFormTests.Find<TextBox>(form, "textBox_imuDataFile").Text = ins;
+                MainFormTests.Find<TextBox>(form, "textBox_realtime_calib_roll").Text = "0.02";
+                MainFormTests.Find<TextBox>(form, "textBox_realtime_calib_heading").Text = "-1.5";
+                MainFormTests.CallHandler(form, "初期キャリブレーション用ファイル作成TToolStripMenuItem_Click");
             }
             string[] cfg = File.ReadAllLines(Path.Combine(dir, "initialcalib.cfg"));
             Assert.StartsWith("CalibrationInfo=SN:X1,Date:", cfg[0]);
@@ -234,14 +209,14 @@ namespace Tests
 
         /// <summary>TEST menu: one line per scanner record with its data size, header size, scan number and time stamp.</summary>
         [Fact]
-        public void TestMenuDumpsTheScannerRecordHeaders() => InDir(dir =>
+        public void TestMenuDumpsTheScannerRecordHeaders() => MainFormTests.InTempFolder(dir =>
         {
             string ins = Ins(dir, true);
             string scn = InputFiles.Scn(dir, "S", 3, false);
             using (var form = MainFormTests.Open())
             {
-                Get<TextBox>(form, "textBox_imuDataFile").Text = ins;
-                Handler(form, "tESTToolStripMenuItem_Click");
+                MainFormTests.Find<TextBox>(form, "textBox_imuDataFile").Text = ins;
+                MainFormTests.CallHandler(form, "tESTToolStripMenuItem_Click");
             }
             Assert.Equal(Enumerable.Range(0, 3).Select(k => "132\t11\t" + (k + 1) + "\t" + (100000 + k * InputFiles.CycleMs)),
                 File.ReadAllLines(scn + ".txt").Select(l => string.Join("\t", l.Split('\t').Skip(1).Take(4))));

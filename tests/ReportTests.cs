@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using ClosedXML.Excel;
 using OpenTKLib;
@@ -12,9 +11,6 @@ namespace Tests
     /// <summary>J17: the report menu fills the Excel template &lt;PP name&gt;.xlsx beside the PP file.</summary>
     public class ReportTests
     {
-        static void Call(Form form, string handler) =>
-            typeof(IlsLiderProcessingMainForm).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
-
         /// <summary>
         /// Picks JGD2011 zone IX in the EPSG dialog, confirms the maps in the report dialog once it offers them, and answers
         /// the message boxes (placing the pictures automates Excel over COM, which is not here).
@@ -22,30 +18,18 @@ namespace Tests
         static Timer Drive()
         {
             bool confirmed = false;
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
+            return MainFormTests.AnswerDialogs(DialogResult.OK, f =>
             {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
+                if (f is projectionSelect) MainFormTests.PickDatum(f, 6677);
+                if (!(f is documentEdit)) return false;
+                Button set = MainFormTests.Find<Button>(f, "setButton");
+                if (set.Visible && !confirmed)
                 {
-                    if (f is projectionSelect)
-                    {
-                        f.Controls.OfType<ListView>().Single().Items.Cast<ListViewItem>().Single(i => (int)i.Tag == 6677).Selected = true;
-                        f.DialogResult = DialogResult.OK;
-                    }
-                    else if (f is documentEdit)
-                    {
-                        Button set = MainFormTests.Find<Button>(f, "setButton");
-                        if (set.Visible && !confirmed)
-                        {
-                            confirmed = true;
-                            f.BeginInvoke((Action)set.PerformClick);
-                        }
-                    }
-                    else f.DialogResult = DialogResult.OK;
+                    confirmed = true;
+                    f.BeginInvoke((Action)set.PerformClick);
                 }
-            };
-            timer.Start();
-            return timer;
+                return true;
+            });
         }
 
         /// <summary>
@@ -71,12 +55,12 @@ namespace Tests
             {
                 MainFormTests.Find<TextBox>(form, "textBox_imuDataFile").Text = ins;        // picks the .pp beside it
                 Assert.Equal(pp, MainFormTests.Find<TextBox>(form, "textBox_imuDataPPFile").Text);
-                Call(form, "label_selectepsg_Click");
+                MainFormTests.CallHandler(form, "label_selectepsg_Click");
                 MainFormTests.Find<TextBox>(form, "textBox_realtime_calib_roll").Text = "0.1";
                 MainFormTests.Find<TextBox>(form, "textBox_realtime_calib_pitch").Text = "-0.2";
                 MainFormTests.Find<TextBox>(form, "textBox_realtime_calib_heading").Text = "0.3";
                 MainFormTests.Find<TextBox>(form, "textBox_zOffset").Text = "0.25";
-                Call(form, "帳票出力DToolStripMenuItem_Click");
+                MainFormTests.CallHandler(form, "帳票出力DToolStripMenuItem_Click");
             }
             Assert.False(File.Exists(pp + ".tmp1") || File.Exists(pp + ".tmp2"));    // the map pictures, if taken, were cleared
             Assert.Empty(Application.OpenForms.OfType<MapScreen>());
@@ -84,41 +68,20 @@ namespace Tests
         }
 
         [Fact]
-        public void WritesAdjustmentsZoneAndBaseStationIntoTheTemplate()
+        public void WritesAdjustmentsZoneAndBaseStationIntoTheTemplate() => MainFormTests.InTempFolder(dir =>
         {
-            string dir = Path.Combine(Path.GetTempPath(), "report_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            try
+            using (var wb = new XLWorkbook(Report(dir, true)))
             {
-                using (var wb = new XLWorkbook(Report(dir, true)))
-                {
-                    IXLWorksheet s11 = wb.Worksheet("様式1-1"), s3 = wb.Worksheet("様式3");
-                    Assert.Equal(new[] { 0.1, -0.2, 0.3, 0.25 }, new[] { 16, 20, 24, 32 }.Select(r => s11.Cell(r, 37).GetDouble()));
-                    Assert.Equal(9, s3.Cell(11, 17).GetDouble());
-                    Assert.Equal(139.8333, s3.Cell(12, 17).GetDouble());     // base station 139°50'00", 36°00'30"
-                    Assert.Equal(36.0083, s3.Cell(13, 17).GetDouble());
-                }
+                IXLWorksheet s11 = wb.Worksheet("様式1-1"), s3 = wb.Worksheet("様式3");
+                Assert.Equal(new[] { 0.1, -0.2, 0.3, 0.25 }, new[] { 16, 20, 24, 32 }.Select(r => s11.Cell(r, 37).GetDouble()));
+                Assert.Equal(9, s3.Cell(11, 17).GetDouble());
+                Assert.Equal(139.8333, s3.Cell(12, 17).GetDouble());     // base station 139°50'00", 36°00'30"
+                Assert.Equal(36.0083, s3.Cell(13, 17).GetDouble());
             }
-            finally
-            {
-                Directory.Delete(dir, true);
-            }
-        }
+        });
 
         /// <summary>Without the template the dialog says so and closes, and nothing else happens.</summary>
         [Fact]
-        public void WithoutTemplateClosesAfterItsMessage()
-        {
-            string dir = Path.Combine(Path.GetTempPath(), "report_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            try
-            {
-                Assert.False(File.Exists(Report(dir, false)));
-            }
-            finally
-            {
-                Directory.Delete(dir, true);
-            }
-        }
+        public void WithoutTemplateClosesAfterItsMessage() => MainFormTests.InTempFolder(dir => Assert.False(File.Exists(Report(dir, false))));
     }
 }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using OpenTKLib;
 using Xunit;
@@ -13,33 +12,22 @@ namespace Tests
     /// <summary>The main window's tools: time-division map (J15), photo geotagging (J18), version information (J20).</summary>
     public class ToolJobsTests
     {
-        static object Call(object o, string name, params object[] args) =>
-            o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
-
-        static string NewDir()
-        {
-            string dir = Path.Combine(Path.GetTempPath(), "tooljobs_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            return dir;
-        }
-
         [Fact]
-        public void TimeMapPicksOnTheTrackAndConfirmCopiesChangedWindows()
+        public void TimeMapPicksOnTheTrackAndConfirmCopiesChangedWindows() => MainFormTests.InTempFolder(dir =>
         {
-            string dir = NewDir();
             string ins = InputFiles.Ins(dir, "t.ins", 10, marks: 100);
             using (MainFormTests.AnswerDialogs())
             using (var form = MainFormTests.Open())
             {
                 MainFormTests.Find<TextBox>(form, "textBox_imuDataFile").Text = ins;
-                Call(form, "label68_Click", null, EventArgs.Empty);
+                MainFormTests.CallHandler(form, "label68_Click");
                 var map = Application.OpenForms.OfType<mapTimeSelector>().Single();
                 map.Controls.OfType<PictureBox>().Single().Refresh();
-                var screen = (System.Drawing.PointF[])typeof(mapTimeSelector).GetField("screen", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(map);
-                Call(map, "select", 2);
+                var screen = MainFormTests.PrivateField<System.Drawing.PointF[]>(map, "screen");
+                MainFormTests.CallPrivate(map, "select", 2);
                 // the track is the INS log's epochs a second apart from T0 - 2 s: points 0 and 5 are T0 - 2 s and T0 + 3 s
-                Call(map, "map_MouseClick", null, new MouseEventArgs(MouseButtons.Left, 1, (int)screen[0].X, (int)screen[0].Y, 0));
-                Call(map, "map_MouseClick", null, new MouseEventArgs(MouseButtons.Right, 1, (int)screen[5].X, (int)screen[5].Y, 0));
+                MainFormTests.CallPrivate(map, "map_MouseClick", null, new MouseEventArgs(MouseButtons.Left, 1, (int)screen[0].X, (int)screen[0].Y, 0));
+                MainFormTests.CallPrivate(map, "map_MouseClick", null, new MouseEventArgs(MouseButtons.Right, 1, (int)screen[5].X, (int)screen[5].Y, 0));
                 map.Controls.OfType<Button>().Single().PerformClick();
 
                 Assert.True(map.IsDisposed);
@@ -50,33 +38,19 @@ namespace Tests
                 // processing reads the windows from the settings
                 Assert.True(form.setting.filters[1].enabled);
                 Assert.Equal(InputFiles.T0.AddSeconds(3), form.setting.filters[1].outputToTime);
-                Call(form, "バージョン情報VToolStripMenuItem_Click", null, EventArgs.Empty);     // J20: the version dialog opens and closes
+                MainFormTests.CallHandler(form, "バージョン情報VToolStripMenuItem_Click");     // J20: the version dialog opens and closes
             }
-            Directory.Delete(dir, true);
-        }
-
-        // NovAtel log with the long header: sync, GPS week u16 at +14 and ms u32 at +16, `body` at `at`.
-        static byte[] Log(int len, byte[] sync, DateTime t, int at, byte[] body)
-        {
-            var r = new byte[len];
-            sync.CopyTo(r, 0);
-            double ms = (t - new DateTime(1980, 1, 6)).TotalMilliseconds;
-            BitConverter.GetBytes((ushort)(ms / 604800000)).CopyTo(r, 14);
-            BitConverter.GetBytes((uint)Math.Round(ms % 604800000)).CopyTo(r, 16);
-            body.CopyTo(r, at);
-            return r;
-        }
+        });
 
         [Fact]
-        public void PhotoGeotaggingWritesEachPhotoAtItsMark()
+        public void PhotoGeotaggingWritesEachPhotoAtItsMark() => MainFormTests.InTempFolder(dir =>
         {
-            string dir = NewDir();
             var T0 = InputFiles.T0;
             // photo marks of an .ins (log 1130) at T0 + 2.25 s and T0 + 5.5 s, and a TIME log of 0 s, so marks stay PP time
             var b = new List<byte>(File.ReadAllBytes(InputFiles.Ins(dir, "t.ins", 10)));
-            b.AddRange(Log(76, new byte[] { 0xAA, 0x44, 0x12, 0x1C, 0x65, 0x00 }, T0, 48, BitConverter.GetBytes(0.0)));
+            b.AddRange(InputFiles.Log(76, new byte[] { 0xAA, 0x44, 0x12, 0x1C, 0x65, 0x00 }, T0, 48, BitConverter.GetBytes(0.0)));
             foreach (double s in new[] { 2.25, 5.5 })
-                b.AddRange(Log(70, new byte[] { 0xAA, 0x44, 0x12, 0x1C, 0x6A, 0x04 }, T0.AddSeconds(s), 28, new byte[0]));
+                b.AddRange(InputFiles.Log(70, new byte[] { 0xAA, 0x44, 0x12, 0x1C, 0x6A, 0x04 }, T0.AddSeconds(s), 28, new byte[0]));
             File.WriteAllBytes(Path.Combine(dir, "t.ins"), b.ToArray());
             InputFiles.Pp(dir, "20200601_t.pp", "t.ins", 10);
             using (var bmp = new System.Drawing.Bitmap(2, 2))
@@ -89,14 +63,13 @@ namespace Tests
             using (var form = MainFormTests.Open())
             {
                 MainFormTests.Find<TextBox>(form, "textBox_imuDataFile").Text = Path.Combine(dir, "t.ins");
-                typeof(IlsLiderProcessingMainForm).GetField("selectedEpsg", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, 6677);
+                MainFormTests.SetPrivateField(form, "selectedEpsg", 6677);
                 MainFormTests.Find<RadioButton>(form, "radioButton_output_fixed_geoid").Checked = true;
                 MainFormTests.Find<TextBox>(form, "textBox_fixed_geoid").Text = "2";
-                Call(form, "photoProcessToolStripMenuItem_Click", null, EventArgs.Empty);
+                MainFormTests.CallHandler(form, "photoProcessToolStripMenuItem_Click");
             }
             var rows = File.ReadAllLines(Path.Combine(dir, "photoDBR.txt")).Skip(1).Select(l => l.Split(','))
                 .ToDictionary(r => r[0], r => r.Skip(1).Select(v => double.Parse(v, CultureInfo.InvariantCulture)).ToArray());
-            Directory.Delete(dir, true);
             Assert.Equal(3, rows.Count);
             // on the zone IX meridian, north of its origin at 10 m/s: X 0, Y 10 m a second after T0, Z 40 m less the geoid
             var a = rows["20200601_030012_500.jpg"];
@@ -104,6 +77,6 @@ namespace Tests
             var c = rows["20200601_030015.bmp"];
             Assert.Equal(new[] { 0, 55.0, 38 }, c.Take(3).Select(v => Math.Round(v, 1)));
             Assert.All(rows["20200601_030013_000.jpg"], v => Assert.Equal(0, v));
-        }
+        });
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using LightViewer;
 using OpenTK;
@@ -48,13 +47,10 @@ namespace Tests
             return v;
         }
 
-        static T Field<T>(object o, string name) =>
-            (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-
         /// <summary>Pixels of the given colour in the viewer's picture after a repaint (Mesa keeps the back buffer after the swap).</summary>
         static int Count(LWFastviewer v, Color c)
         {
-            GLControl gl = Field<GLControl>(v, "glControl");
+            GLControl gl = MainFormTests.PrivateField<GLControl>(v, "glControl");
             gl.Refresh();
             gl.MakeCurrent();
             byte[] px = new byte[gl.Width * gl.Height * 3];
@@ -67,70 +63,56 @@ namespace Tests
             return n;
         }
 
-        static void InTempDir(Action<string> body)
+        [Fact]
+        public void OpensFromTheMainWindowAndRecoloursByModeQualityAndTimeWindow() => MainFormTests.InTempFolder(dir =>
         {
-            string dir = Path.Combine(Path.GetTempPath(), "viewertest_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            try { body(dir); }
-            finally { Directory.Delete(dir, true); }
-        }
+            string file = Prev3(dir);
+            using (var form = MainFormTests.Open())
+            using (LWFastviewer v = OpenViewer(form, file))
+            {
+                Mesh m = MainFormTests.PrivateField<Mesh>(v, "dispModel");
+                Assert.Equal(new[] { 1000.5, 2000.25, 30.0 }, new[] { m.baseX, m.baseY, m.baseZ });
+                Assert.Equal(new Vector3(2, 1, 1.5f), m.maxRanges);
+                Assert.Equal(new Vector3(0, 0, 0), m.minRanges);
+                ComboBox mode = MainFormTests.Find<ComboBox>(v, "comboBox_colorMode");
+                Assert.Equal(1, mode.SelectedIndex);                       // height after loading
+                MainFormTests.Find<ComboBox>(v, "comboBox_pointsize").SelectedIndex = 9;    // 10 px
+
+                Color purple = Color.FromArgb(128, 0, 128);                // quality 4's colour
+                Assert.Equal(0, Count(v, purple));
+                mode.SelectedIndex = 4;
+                Assert.True(MainFormTests.Find<Panel>(v, "panel_insq_legend").Visible);
+                Assert.True(Count(v, purple) > 50);
+                MainFormTests.Find<CheckBox>(v, "checkBox_q4").Checked = false;
+                Assert.Equal(0, Count(v, purple));
+
+                // time windows: the main window's colour and check box
+                Color first = form.group_colors[0];
+                CheckBox window1 = MainFormTests.Find<CheckBox>(form, "checkBox_calib1");
+                window1.Checked = true;
+                mode.SelectedIndex = 3;
+                Assert.True(Count(v, first) > 50);
+                window1.Checked = false;
+                Assert.Equal(0, Count(v, first));
+                v.Close();
+            }
+        });
 
         [Fact]
-        public void OpensFromTheMainWindowAndRecoloursByModeQualityAndTimeWindow()
+        public void IntensityRangeChosenInTheViewerReachesTheMainWindow() => MainFormTests.InTempFolder(dir =>
         {
-            InTempDir(dir =>
+            string file = Prev3(dir);
+            using (var form = MainFormTests.Open())
+            using (LWFastviewer v = OpenViewer(form, file))
             {
-                string file = Prev3(dir);
-                using (var form = MainFormTests.Open())
-                using (LWFastviewer v = OpenViewer(form, file))
-                {
-                    Mesh m = Field<Mesh>(v, "dispModel");
-                    Assert.Equal(new[] { 1000.5, 2000.25, 30.0 }, new[] { m.baseX, m.baseY, m.baseZ });
-                    Assert.Equal(new Vector3(2, 1, 1.5f), m.maxRanges);
-                    Assert.Equal(new Vector3(0, 0, 0), m.minRanges);
-                    ComboBox mode = MainFormTests.Find<ComboBox>(v, "comboBox_colorMode");
-                    Assert.Equal(1, mode.SelectedIndex);                       // height after loading
-                    MainFormTests.Find<ComboBox>(v, "comboBox_pointsize").SelectedIndex = 9;    // 10 px
-
-                    Color purple = Color.FromArgb(128, 0, 128);                // quality 4's colour
-                    Assert.Equal(0, Count(v, purple));
-                    mode.SelectedIndex = 4;
-                    Assert.True(MainFormTests.Find<Panel>(v, "panel_insq_legend").Visible);
-                    Assert.True(Count(v, purple) > 50);
-                    MainFormTests.Find<CheckBox>(v, "checkBox_q4").Checked = false;
-                    Assert.Equal(0, Count(v, purple));
-
-                    // time windows: the main window's colour and check box
-                    Color first = form.group_colors[0];
-                    CheckBox window1 = MainFormTests.Find<CheckBox>(form, "checkBox_calib1");
-                    window1.Checked = true;
-                    mode.SelectedIndex = 3;
-                    Assert.True(Count(v, first) > 50);
-                    window1.Checked = false;
-                    Assert.Equal(0, Count(v, first));
-                    v.Close();
-                }
-            });
-        }
-
-        [Fact]
-        public void IntensityRangeChosenInTheViewerReachesTheMainWindow()
-        {
-            InTempDir(dir =>
-            {
-                string file = Prev3(dir);
-                using (var form = MainFormTests.Open())
-                using (LWFastviewer v = OpenViewer(form, file))
-                {
-                    MainFormTests.Find<ComboBox>(v, "comboBox_colorMode").SelectedIndex = 2;
-                    Field<RangeBarControl.RangeBar>(v, "rangeBar_intencity").ValueLeft = 40;
-                    Assert.Equal("40", form.manualIntensityFrom.Text);
-                    Assert.Equal("255", form.manualIntensityTo.Text);
-                    Assert.Equal(40, form.setting.manualIntensityFrom);
-                    Assert.Equal(255, form.setting.manualIntensityTo);
-                    v.Close();
-                }
-            });
-        }
+                MainFormTests.Find<ComboBox>(v, "comboBox_colorMode").SelectedIndex = 2;
+                MainFormTests.PrivateField<RangeBarControl.RangeBar>(v, "rangeBar_intencity").ValueLeft = 40;
+                Assert.Equal("40", form.manualIntensityFrom.Text);
+                Assert.Equal("255", form.manualIntensityTo.Text);
+                Assert.Equal(40, form.setting.manualIntensityFrom);
+                Assert.Equal(255, form.setting.manualIntensityTo);
+                v.Close();
+            }
+        });
     }
 }
