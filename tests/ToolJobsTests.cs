@@ -46,18 +46,20 @@ namespace Tests
         public void PhotoGeotaggingWritesEachPhotoAtItsMark() => MainFormTests.InTempFolder(dir =>
         {
             var T0 = InputFiles.T0;
-            // photo marks of an .ins (log 1130) at T0 + 2.25 s and T0 + 5.5 s, and a TIME log of 0 s, so marks stay PP time
+            // photo marks of an .ins (log 1130) at GPS T0 - 5 s (before the PP), T0 + 2.25 s and T0 + 5.5 s, a TIME log of -18 s, photos named in UTC
             var b = new List<byte>(File.ReadAllBytes(InputFiles.Ins(dir, "t.ins", 10)));
-            b.AddRange(InputFiles.Log(76, new byte[] { 0xAA, 0x44, 0x12, 0x1C, 0x65, 0x00 }, T0, 48, BitConverter.GetBytes(0.0)));
-            foreach (double s in new[] { 2.25, 5.5 })
+            b.AddRange(InputFiles.Log(76, new byte[] { 0xAA, 0x44, 0x12, 0x1C, 0x65, 0x00 }, T0, 48, BitConverter.GetBytes(-18.0)));
+            foreach (double s in new[] { -5, 2.25, 5.5 })
                 b.AddRange(InputFiles.Log(70, new byte[] { 0xAA, 0x44, 0x12, 0x1C, 0x6A, 0x04 }, T0.AddSeconds(s), 28, new byte[0]));
             File.WriteAllBytes(Path.Combine(dir, "t.ins"), b.ToArray());
             InputFiles.Pp(dir, "20200601_t.pp", "t.ins", 10);
+            var utc = T0.AddSeconds(-18);
             using (var bmp = new System.Drawing.Bitmap(2, 2))
             {
-                bmp.Save(Path.Combine(dir, T0.AddSeconds(2.5).ToString("yyyyMMdd_HHmmss_fff") + ".jpg"));
-                bmp.Save(Path.Combine(dir, T0.AddSeconds(3).ToString("yyyyMMdd_HHmmss_fff") + ".jpg"));   // same mark, farther: left out
-                bmp.Save(Path.Combine(dir, T0.AddSeconds(5).ToString("yyyyMMdd_HHmmss") + ".bmp"));
+                bmp.Save(Path.Combine(dir, utc.AddSeconds(-5).ToString("yyyyMMdd_HHmmss_fff") + ".jpg"));   // its mark has no PP: zeros
+                bmp.Save(Path.Combine(dir, utc.AddSeconds(2.5).ToString("yyyyMMdd_HHmmss_fff") + ".jpg"));
+                bmp.Save(Path.Combine(dir, utc.AddSeconds(3).ToString("yyyyMMdd_HHmmss_fff") + ".jpg"));   // same mark, farther: left out
+                bmp.Save(Path.Combine(dir, utc.AddSeconds(5).ToString("yyyyMMdd_HHmmss") + ".bmp"));
             }
             using (MainFormTests.AnswerDialogs())     // the folder dialog (left at the INS folder) and "Completed"
             using (var form = MainFormTests.Open())
@@ -70,13 +72,13 @@ namespace Tests
             }
             var rows = File.ReadAllLines(Path.Combine(dir, "photoDBR.txt")).Skip(1).Select(l => l.Split(','))
                 .ToDictionary(r => r[0], r => r.Skip(1).Select(v => double.Parse(v, CultureInfo.InvariantCulture)).ToArray());
-            Assert.Equal(3, rows.Count);
-            // on the zone IX meridian, north of its origin at 10 m/s: X 0, Y 10 m a second after T0, Z 40 m less the geoid
-            var a = rows["20200601_030012_500.jpg"];
+            Assert.Equal(4, rows.Count);
+            // on the zone IX meridian, north of its origin at 10 m/s: X 0, Y 10 m a second after T0 (GPS), Z 40 m less the geoid
+            var a = rows["20200601_025954_500.jpg"];
             Assert.Equal(new[] { 0, 22.5, 38 }, a.Take(3).Select(v => Math.Round(v, 1)));
-            var c = rows["20200601_030015.bmp"];
+            var c = rows["20200601_025957.bmp"];
             Assert.Equal(new[] { 0, 55.0, 38 }, c.Take(3).Select(v => Math.Round(v, 1)));
-            Assert.All(rows["20200601_030013_000.jpg"], v => Assert.Equal(0, v));
+            Assert.All(rows["20200601_025955_000.jpg"].Concat(rows["20200601_025947_000.jpg"]), v => Assert.Equal(0, v));
         });
     }
 }

@@ -22,7 +22,7 @@ namespace BrariRex
             open.Click += (s, e) =>
             {
                 using (var dlg = new OpenFileDialog())
-                    if (dlg.ShowDialog(this) == DialogResult.OK) { pv.LoadImage(dlg.FileName); pv.Focus(); }
+                    if (dlg.ShowDialog(this) == DialogResult.OK) { pv.LoadImage(dlg.FileName); pv.RefreshUI(); pv.Focus(); }
             };
             // The button's FormState holds the window state: Normal maximizes, Maximize restores.
             minMax.Click += (s, e) =>

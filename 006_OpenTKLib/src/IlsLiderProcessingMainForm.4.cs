@@ -1049,7 +1049,7 @@ namespace OpenTKLib
             // removed. The loop walks backwards so that RemoveAt does not shift indices still to
             // be visited. For example, 10.0, 10.4 and 11.2 leave 10.0 and 11.2, because 11.2 is
             // compared with 10.4 before 10.4 is removed.
-            List<DateTime> markTimes = getMarkTimes(textBox_imuDataFile.Text);
+            List<DateTime> markTimes = getMarkTimes(textBox_imuDataFile.Text, out double utcOffset);
             //距離が1秒未満の時刻は削除
             for (int i = markTimes.Count - 1; i > 0; i--)
             {
@@ -1167,16 +1167,18 @@ namespace OpenTKLib
                 {
                     // Finds the PP pair that brackets the mark time, with the lower bound
                     // inclusive, and interpolates linearly. For example, marks at t0+250 ms
-                    // between records 1000 ms apart give factor 0.25. A mark outside the PP range
-                    // adds nothing, so LerPPdata can end up shorter than fileNames.
+                    // between records 1000 ms apart give factor 0.25. The PP is on GPS time, so the
+                    // mark is looked up at its GPS time. A mark outside the PP range gets the
+                    // all-zero row of an excluded photo below.
+                    DateTime markGpsTime = photoMarkTimes[imageIndex].AddSeconds(-utcOffset);
                     for (int pppd_index = 1; pppd_index < photobyPpData.Count; pppd_index++)
                     {
-                        if (photobyPpData[pppd_index - 1].unixT <= photoMarkTimes[imageIndex] && photoMarkTimes[imageIndex] < photobyPpData[pppd_index].unixT)
+                        if (photobyPpData[pppd_index - 1].unixT <= markGpsTime && markGpsTime < photobyPpData[pppd_index].unixT)
                         {
                             // Only time, position and attitude are filled in here. lensDir and
                             // topDir keep their zero defaults from the constructor.
                             ppData4Photo pppd = new ppData4Photo();//内挿する
-                            double factor = (photoMarkTimes[imageIndex] - photobyPpData[pppd_index - 1].unixT).TotalMilliseconds / (photobyPpData[pppd_index].unixT - photobyPpData[pppd_index - 1].unixT).TotalMilliseconds;
+                            double factor = (markGpsTime - photobyPpData[pppd_index - 1].unixT).TotalMilliseconds / (photobyPpData[pppd_index].unixT - photobyPpData[pppd_index - 1].unixT).TotalMilliseconds;
                             pppd.unixT = photoMarkTimes[imageIndex];
                             pppd.lat = photobyPpData[pppd_index - 1].lat + (photobyPpData[pppd_index].lat - photobyPpData[pppd_index - 1].lat) * factor;
                             pppd.lon = photobyPpData[pppd_index - 1].lon + (photobyPpData[pppd_index].lon - photobyPpData[pppd_index - 1].lon) * factor;
@@ -1192,7 +1194,7 @@ namespace OpenTKLib
                         }
                     }
                 }
-                else
+                if (LerPPdata.Count == imageIndex)
                 {
                     ppData4Photo pppd = new ppData4Photo();
                     pppd.unixT = outdateTime;

@@ -14,9 +14,9 @@ namespace OpenTKLib
         /// offset. The second pass collects a time from every Id2 record, shifted by that offset. A
         /// missing file or a truncated log gives a shorter list, not an error.
         /// </summary>
-        private List<DateTime> getMarkTimes(string imuFilePath)
+        private List<DateTime> getMarkTimes(string imuFilePath, out double sa)
         {
-            double sa = -18;
+            sa = -18;
             List<DateTime> markTimes = new List<DateTime>();
 
             byte recievedbyte = 0;

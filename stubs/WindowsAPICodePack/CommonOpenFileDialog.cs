@@ -22,7 +22,7 @@ namespace Microsoft.WindowsAPICodePack.Dialogs
             {
                 using (var d = new FolderBrowserDialog { Description = Title, SelectedPath = System.IO.Directory.Exists(DefaultDirectory) ? DefaultDirectory : "" })
                 {
-                    if (d.ShowDialog() != DialogResult.OK) return CommonFileDialogResult.Cancel;
+                    if (d.ShowDialog() != DialogResult.OK || d.SelectedPath == "") return CommonFileDialogResult.Cancel;
                     FileName = d.SelectedPath;
                 }
             }
