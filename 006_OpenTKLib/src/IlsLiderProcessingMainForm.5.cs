@@ -11,8 +11,9 @@ namespace OpenTKLib
         #region "初期化処理"
         /// <summary>
         /// Scans the log twice. The first pass finds the first Id record and takes its leap-second
-        /// offset. The second pass collects a time from every Id2 record, shifted by that offset. A
-        /// missing file or a truncated log gives a shorter list, not an error.
+        /// offset, which it also hands back in sa. The second pass collects a time from every Id2
+        /// record, shifted by that offset. A missing file or a truncated log gives a shorter list,
+        /// not an error.
         /// </summary>
         private List<DateTime> getMarkTimes(string imuFilePath, out double sa)
         {
