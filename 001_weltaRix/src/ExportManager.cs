@@ -332,7 +332,10 @@ namespace weltaRix
                 if (!mpd2.openForWrite())
                 {
                     // If the user declines overwriting the calibration file, construction ends
-                    // here, so the preview writer, the queue and its lock are never created.
+                    // here, so the preview writer is never created; only the queue and its lock are.
+                    doExpoetPreview = false;
+                    outputQueue = new Queue<exportDataPack>();
+                    queueLock = new object();
                     return;
                 }
             }
@@ -375,9 +378,13 @@ namespace weltaRix
                         lock (this.queueLock)
                         {
                             p = outputQueue.Dequeue();
-
+                            busyTheads = 1;
                         }
                         this.writePoint(p.dateTimeAdjusted, p.x, p.y, p.z, p.lat, p.lon, p.alt, p.heading, p.pitch, p.roll, p.gpsquality, p.length, p.radian, p.intensity, p.scannumber, p.echo, p.layer, p.validEchos, p.ImuToScannerMountOffset_R, p.ImuToScannerMountOffset_P, p.ImuToScannerMountOffset_H,p.imuX,p.imuY,p.imuZ,p.heightOffset,p.orthoclor);
+                        lock (this.queueLock)
+                        {
+                            busyTheads = 0;
+                        }
                     }
                     else
                     {
@@ -707,11 +714,11 @@ namespace weltaRix
         {
             int processActiveCount = 0;
             int TaskLeft = 0;
-            // When points are still queued, nothing is closed and their count is returned; the
-            // caller must call again later.
+            // When points are still queued or being written, nothing is closed and their count is
+            // returned; the caller must call again later.
             lock (this.queueLock)
             {
-                TaskLeft = this.outputQueue.Count;
+                TaskLeft = this.outputQueue.Count + this.busyTheads;
             }
             if (TaskLeft > 0) return TaskLeft;
             //text出力の場合
