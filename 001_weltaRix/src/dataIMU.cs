@@ -241,7 +241,7 @@ namespace weltaRix
         /// </summary>
         public imu1data readBackPrev()
         {
-            if (buffer_pointer > 2)
+            if (data_buffer.Count() + buffer_pointer > 2)
             {
                 buffer_pointer--;
                 curr_data = data_buffer.ElementAt(data_buffer.Count() + buffer_pointer - 1);
@@ -323,13 +323,14 @@ namespace weltaRix
         /// <summary>
         /// Moves back 400 bytes from a seek map position and throws away the remainder of that
         /// line, so reading resumes at a line start at or before the target. This only has effect
-        /// in text mode. The StreamReader's buffered data is not discarded here.
+        /// in text mode. The StreamReader's buffered data is discarded after the seek.
         /// </summary>
         public virtual void seekpp(long seekaddr)
         {
             if (isPP)
             {
                 fspp.Seek(seekaddr - 400, SeekOrigin.Begin);
+                srpp.DiscardBufferedData();
                 srpp.ReadLine();
             }
         }
@@ -441,6 +442,10 @@ namespace weltaRix
                 else if (isPPB)
                 {
                     insRecord insrecord = new insRecord();
+                    if (srppb.BaseStream.Length - srppb.BaseStream.Position < (int)insrecord.BLOCKSIZE)
+                    {
+                        return new imu1data { isEOF = true };
+                    }
                     insrecord.readFromBinaryReader(srppb, (int)insrecord.BLOCKSIZE);
 
                     imu1data localimu1data = new imu1data();
