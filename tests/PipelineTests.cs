@@ -110,6 +110,16 @@ namespace Tests
         });
 
         [Fact]
+        public void CyclesInThePpsLastSecondAreWritten() => MainFormTests.InTempFolder(dir =>
+        {
+            string ins = Ins(dir, true);
+            InputFiles.Pp(dir, "20200601_run.pp", "20200601_run.ins", Seconds - 2.9);     // ends 0.2 s after the last cycle written
+            string scn = InputFiles.Scn(dir, "S", Cycles, true);
+            Run(ins);
+            AssertScene(scn, Cycles, 40);
+        });
+
+        [Fact]
         public void MarkModeWithRawInsPlacesCyclesByTheirMarksAtGeoidHeight() => MainFormTests.InTempFolder(dir =>
         {
             string ins = Ins(dir, false);

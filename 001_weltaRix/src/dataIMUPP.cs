@@ -317,9 +317,6 @@ namespace weltaRix
 				if (unixSec < UnixT[0]) { return -1; }
 				if (UnixT[UnixT.Length - 1] < unixSec) { return -1; }
 
-				// The last ten records are never returned once currentIndex reaches them.
-				if (currentIndex >= dataLength - 10) { return -1; }
-
 				if (currentIndex < dataLength - 1 && UnixT[currentIndex] <= unixSec && unixSec < UnixT[currentIndex + 1])
 				{
 					return currentIndex;
