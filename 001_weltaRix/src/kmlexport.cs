@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 
 
@@ -75,8 +76,8 @@ namespace weltaRix
             kmlsw.WriteLine("\t\t\t<styleUrl>#tdotscanstyle0</styleUrl>");
             kmlsw.WriteLine("\t\t\t<LineString>");
             kmlsw.WriteLine("\t\t\t\t<coordinates>");
-            kmlsw.WriteLine("\t\t\t\t\t" + begin.lon + "," + begin.lat + "," + (begin.alt + 15).ToString() + " " +
-                end.lon + "," + end.lat + "," + (end.alt + 15).ToString() + " ");
+            kmlsw.WriteLine("\t\t\t\t\t" + begin.lon.ToString(CultureInfo.InvariantCulture) + "," + begin.lat.ToString(CultureInfo.InvariantCulture) + "," + (begin.alt + 15).ToString(CultureInfo.InvariantCulture) + " " +
+                end.lon.ToString(CultureInfo.InvariantCulture) + "," + end.lat.ToString(CultureInfo.InvariantCulture) + "," + (end.alt + 15).ToString(CultureInfo.InvariantCulture) + " ");
             kmlsw.WriteLine("\t\t\t\t</coordinates>");
             kmlsw.WriteLine("\t\t\t\t<altitudeMode>clampToGround</altitudeMode>");
             kmlsw.WriteLine("\t\t\t</LineString>");
