@@ -27,7 +27,7 @@ namespace weltaRix
         {
             MessageResources.ResourceManager.GetString(key);
 
-            foreach (System.Collections.DictionaryEntry aEntry in MessageResources.ResourceManager.GetResourceSet(System.Globalization.CultureInfo.CurrentCulture, false, false))
+            foreach (System.Collections.DictionaryEntry aEntry in MessageResources.ResourceManager.GetResourceSet(System.Globalization.CultureInfo.CurrentCulture, true, true))
             {
                 if (key == aEntry.Value.ToString())
                 {
