@@ -84,9 +84,11 @@ namespace Tests
                 var oc = new orthoColor();
                 Assert.True(oc.readPicture(Path.Combine(dir, "o.bmp")));
                 Color c = oc.getPixcelColorByXYZ(0.25, -0.25); // column 0.25, row 0.25
+                Color corner = oc.getPixcelColorByXYZ(2, -2);   // the extent's bottom right corner
                 oc.releasePicture();
                 Assert.Equal(50, c.R);
                 Assert.Equal(50, c.G);
+                Assert.Equal(Color.FromArgb(200, 200, 0), corner);
             }
             finally
             {

@@ -106,14 +106,14 @@ namespace weltaRix
             double pixcelpos = (ypixcel * x - col * y + col * topy - ypixcel * leftx) / (xpixcel * ypixcel - row * col);
             double lineno = (-1.0 * row * x + xpixcel * y + row * leftx - xpixcel * topy) / (xpixcel * ypixcel - row * col);
 
-            int pixcelpos_l = (int)Math.Floor(pixcelpos);
+            int pixcelpos_l = Math.Min((int)Math.Floor(pixcelpos), ortho.Width - 1);
             int pixcelpos_r = (int)Math.Ceiling(pixcelpos);
             // Ceiling reaches Width at the right edge, so the floor column is reused there.
             if (pixcelpos_r == (ortho.Width))
             {
                 pixcelpos_r = pixcelpos_l;
             }
-            int lineno_t = (int)Math.Floor(lineno);
+            int lineno_t = Math.Min((int)Math.Floor(lineno), ortho.Height - 1);
             int lineno_b = (int)Math.Ceiling(lineno);
             if (lineno_b == (ortho.Height))
             {
