@@ -221,9 +221,9 @@ namespace weltaRix
             qRot = MakeRotationalQuaternion(roundRad, UnitX, UnitY, UnitZ);
             qRotInv = MakeRotationalQuaternion(-roundRad, UnitX, UnitY, UnitZ);
 
-            // Uses the same q⁻¹·p·q order as RotationAroundVector.
-            qPos = Kakezan(qRotInv, qPos);
-            qPos = Kakezan(qPos, qRot);
+            // Uses the q·p·q⁻¹ order, so a positive angle turns the point toward the target.
+            qPos = Kakezan(qRot, qPos);
+            qPos = Kakezan(qPos, qRotInv);
             r.x = qPos.x;
             r.y = qPos.y;
             r.z = qPos.z;
