@@ -131,6 +131,7 @@ namespace LightViewer
             set
             {
                 forward = value;
+                viewMatDirty = true;
             }
         }
 
@@ -145,6 +146,7 @@ namespace LightViewer
             set
             {
                 up = value;
+                viewMatDirty = true;
             }
         }
 
@@ -159,6 +161,7 @@ namespace LightViewer
             set
             {
                 position = value;
+                viewMatDirty = true;
             }
         }
 
@@ -177,13 +180,15 @@ namespace LightViewer
         }
 
         /// <summary>
-        /// The position, forward and height arguments are not stored. Width stays 0 until Height or
-        /// AspectRatio is set.
+        /// The position, forward and height arguments are stored, and width is derived from height.
         /// </summary>
         public Camera(Vector3 position, Vector3 forward, float aspectRatio, float fovy, float height)
         {
+            this.position = position;
+            this.forward = forward;
             Up = Vector3.UnitY;
             this.aspectRatio = aspectRatio;
+            Height = height;
             
             near = 0.1f;
             far = 100.0f;
@@ -194,7 +199,7 @@ namespace LightViewer
 
         /// <summary>
         /// The view matrix is cached. Any code that changes position, forward or up must set
-        /// viewMatDirty, and the Forward, Up and Position setters do not.
+        /// viewMatDirty, as the Forward, Up and Position setters do.
         /// </summary>
         public Matrix4 GetViewMatrix()
         {
@@ -250,11 +255,11 @@ namespace LightViewer
         }
         public void UpdatePosition(int dx, int dy)
         {
-            // This overload assumes the orbit centre is the origin and the up axis is Y for its
-            // angles. It then sets up to Z.
-            double theta = Math.Atan2(position.Z, position.X);
-            double phi = Math.Atan2(Math.Sqrt(position.X * position.X + position.Z * position.Z), position.Y);
-            double r = Math.Sqrt(position.X * position.X + position.Y * position.Y + position.Z * position.Z);
+            // This overload measures its angles around the centre with Z as the pole, matching up.
+            Vector3 rel = position - center;
+            double theta = Math.Atan2(rel.Y, rel.X);
+            double phi = Math.Atan2(Math.Sqrt(rel.X * rel.X + rel.Y * rel.Y), rel.Z);
+            double r = rel.Length;
             theta += (float)(dx) / Sensitivity;
             // dy / Sensitivity is integer-by-float division, giving radians per pixel, e.g. 300 px
             // gives 1 rad.
@@ -266,8 +271,9 @@ namespace LightViewer
             if (phi > 3.139847217811355)
                 phi = 3.139847217811355;
             position.X = (float)(r * (Math.Sin(phi) * Math.Cos(theta)));
-            position.Y = (float)(r * (Math.Cos(phi)));
-            position.Z = (float)(r * (Math.Sin(phi) * Math.Sin(theta)));
+            position.Y = (float)(r * (Math.Sin(phi) * Math.Sin(theta)));
+            position.Z = (float)(r * (Math.Cos(phi)));
+            position = position + center;
             forward = -(position - center).Normalized();
             up = new Vector3(0, 0, 1);
             viewMatDirty = true;
@@ -422,10 +428,10 @@ namespace LightViewer
         }
         public void UpdatePositionByPhiTheta(double theta, double phi)
         {
-            // The radius is measured from the origin, not the centre. In this method theta is
+            // The radius is measured from the centre. In this method theta is
             // measured from the Y axis, because the sin and cos terms are swapped compared with
             // the other methods.
-            double r = Math.Sqrt(position.X * position.X + position.Y * position.Y + position.Z * position.Z);
+            double r = (position - center).Length;
             if (phi < 0.0)
                 phi = 0.0;
             if (phi > 1.570621756585442)
@@ -443,6 +449,8 @@ namespace LightViewer
             position.X = (float)(r * (Math.Cos(phi) * Math.Sin(theta)));
             position.Y = (float)(r * (Math.Cos(phi) * Math.Cos(theta)));
             position.Z = (float)(r * (Math.Sin(phi)));
+            position = position + center;
+            forward = -(position - center);
             up = new Vector3(0, 0, 1);
             viewMatDirty = true;
         }
