@@ -104,9 +104,9 @@ namespace LightViewer
         }
         public static adjustmentSet fromStr(String adjStr)
         {
-            var setData = adjStr.Split(',');
-            // ToString ends with "T:..." followed by a space and no comma, so it splits into
-            // exactly five parts. Any other count returns null, and callers must check for it.
+            var setData = adjStr.Split(new[] { ", " }, StringSplitOptions.None);
+            // ToString joins its fields with ", ", which a decimal comma never matches, and ends
+            // with "T:..." followed by a space, so it splits into exactly five parts. Any other count returns null, and callers must check for it.
             if (setData.Length == 5) {
                 // Fields are read in the order ToString writes them: H, P, R, Z, T. They are then
                 // passed as r, p, h, so setData[2] is roll and setData[0] is heading. sroShift is
@@ -134,7 +134,7 @@ namespace LightViewer
             // A caller may pass an already translated message instead of a key. The scan maps the
             // text back to its resource key so the same message can be shown in the current
             // language.
-            foreach (var entry in MessageResources.ResourceManager.GetResourceSet(System.Globalization.CultureInfo.CurrentCulture, false, false))
+            foreach (var entry in MessageResources.ResourceManager.GetResourceSet(System.Globalization.CultureInfo.CurrentCulture, true, true))
             {
                 if (key == ((System.Collections.DictionaryEntry)entry).Value.ToString())
                 {
