@@ -54,6 +54,7 @@ namespace Tests
                 OpenTool(form, mpd2);
                 LWCaliviewerParent tool = form.CalibParent.Single();
                 Assert.Equal("0.5", tool.textBox_realtime_calib_heading.Text);
+                MainFormTests.CallPrivate(tool, "dataGridView_Calib_CellContentClick", null, new DataGridViewCellEventArgs(1, -1));   // the stored sets' header
 
                 MainFormTests.Click(tool, "buttonAdj_R_P100");   // roll + 0.01
                 Assert.Equal(0.11, double.Parse(MainFormTests.Find<TextBox>(form, "textBox_realtime_calib_roll").Text), 6);

@@ -758,7 +758,7 @@ namespace LightViewer{
 			int rowNum = e.RowIndex;
 			// Clicking column 1 restores that row into the boxes. Each assignment fires
 			// TextChanged, so the set is applied immediately.
-			if(e.ColumnIndex == 1){	//クリックされたデータを復元する
+			if(e.ColumnIndex == 1 && e.RowIndex >= 0){	//クリックされたデータを復元する
 				adjustmentSet thisinfo =adjustmentSet.fromStr(dataGridView_Calib.Rows[rowNum].Cells[1].Value.ToString());
 				textBox_realtime_calib_roll.Text = thisinfo.format(thisinfo.rShift);
 				textBox_realtime_calib_pitch.Text = thisinfo.format(thisinfo.pShift);
