@@ -95,6 +95,12 @@ namespace Tests
                 window1.Checked = false;
                 Assert.Equal(0, Count(v, first));
                 v.Close();
+
+                // a file of a header without points: the viewer says so and paints an empty picture
+                File.WriteAllBytes(Path.Combine(dir, "empty.prev3"), new byte[32]);
+                using (MainFormTests.AnswerDialogs())
+                using (LWFastviewer empty = OpenViewer(form, Path.Combine(dir, "empty.prev3")))
+                    MainFormTests.CallPrivate(empty, "glControl_Paint", null, null);
             }
         });
 

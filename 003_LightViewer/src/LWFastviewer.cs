@@ -509,6 +509,12 @@ namespace LightViewer
                 glControl.MakeCurrent();
                 GL.Clear(ClearBufferMask.ColorBufferBit | ClearBufferMask.DepthBufferBit);
 
+                if (scaleModel == null || dispModel == null)
+                {
+                    glControl.SwapBuffers();
+                    return;
+                }
+
                 // The scale lines are drawn before the points.
                 scaleModel.Render(camera, PrimitiveType.Lines);
 
@@ -523,7 +529,10 @@ namespace LightViewer
                     MessageBox.Show(languageManager.getStr("OutOfGPUMemoryIncreaseThinRate_en"), languageManager.getStr("NoImuDataInFolder_en"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
 
                     dispModel = Mesh.LoadFromPREV3File(dispFile, dispShader,dispRate*2);
-                    label_thinout.Text = "1/" + dispModel.thinOutRate;
+                    if (dispModel != null)
+                    {
+                        label_thinout.Text = "1/" + dispModel.thinOutRate;
+                    }
 
                 }
 
@@ -669,12 +678,17 @@ namespace LightViewer
         /// <summary>
         /// Arrow and page keys nudge the clip values. PageUp and PageDown move the front offset by
         /// 1, or 10 with Shift. Up and Down move it by 0.01, or 0.1 with Shift. Left and Right
-        /// resize the band. Both boxes must hold numbers, or double.Parse throws.
+        /// resize the band. If either box does not hold a number, nothing changes.
         /// </summary>
         private void changeRange(KeyEventArgs e)
         {
-            double bandWidth=double.Parse(textBoxBand.Text);
-            double front=double.Parse(textBoxFrontOffset.Text);
+            double bandWidth;
+            double front;
+            if (!double.TryParse(textBoxBand.Text, out bandWidth) ||
+                !double.TryParse(textBoxFrontOffset.Text, out front))
+            {
+                return;
+            }
 
             if((e.KeyCode == Keys.PageUp)){
                 if (e.Shift)
