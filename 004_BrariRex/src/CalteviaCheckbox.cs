@@ -31,10 +31,11 @@ namespace BrariRex {
             Rectangle imagepos = new Rectangle(0, (int)(height * 0.125), (int)(height * 0.75), (int)(height * 0.75));
 
             // The icon is reloaded on every paint, so it always matches the current Checked state.
+            mIcon?.Dispose();
             if (Checked) {
-                mIcon = new Bitmap(global::BrariRex.Properties.Resources.cbChecked);
+                using (var src = global::BrariRex.Properties.Resources.cbChecked) mIcon = new Bitmap(src);
             } else {
-                mIcon = new Bitmap(global::BrariRex.Properties.Resources.cbNotChecked);
+                using (var src = global::BrariRex.Properties.Resources.cbNotChecked) mIcon = new Bitmap(src);
             }
 
             pevent.Graphics.FillRectangle(new SolidBrush(BackColor), ClientRectangle);
