@@ -26,13 +26,14 @@ namespace BrariRex {
             // The icon is a square three quarters of the height: height 24 gives y 3 and side 18.
             Rectangle imagepos = new Rectangle(0, (int)(height * 0.125), (int)(height * 0.75), (int)(height * 0.75));
             // The disabled icon takes priority over the checked state.
+            mIcon?.Dispose();
             if (!Enabled) {
-                mIcon = new Bitmap(global::BrariRex.Properties.Resources.rbDisabled);
+                using (var src = global::BrariRex.Properties.Resources.rbDisabled) mIcon = new Bitmap(src);
             } else
             if (Checked) {
-                mIcon = new Bitmap(global::BrariRex.Properties.Resources.rbChecked);
+                using (var src = global::BrariRex.Properties.Resources.rbChecked) mIcon = new Bitmap(src);
             } else {
-                mIcon = new Bitmap(global::BrariRex.Properties.Resources.rbNotChecked);
+                using (var src = global::BrariRex.Properties.Resources.rbNotChecked) mIcon = new Bitmap(src);
             }
 
             pevent.Graphics.FillRectangle(new SolidBrush(BackColor), ClientRectangle);
