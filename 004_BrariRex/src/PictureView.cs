@@ -74,7 +74,7 @@ namespace BrariRex
 
         public PictureView(Bitmap image)
         {
-            this.orgImage = image;
+            this.Image = image;
             Init();
         }
 
@@ -85,7 +85,14 @@ namespace BrariRex
         public bool IsMoveImage
         {
             get { return isMoveImage; }
-            set { isMoveImage = value; }
+            set
+            {
+                if (value)
+                {
+                    pointOrgMoveImg = this.PointToClient(Control.MousePosition);
+                }
+                isMoveImage = value;
+            }
         }
 
         /// <summary>
@@ -339,7 +346,7 @@ namespace BrariRex
         public int ToScreenLocation(int imgPointY)
         {
             Rectangle canvas = getDspImageCanvas();  
-            int yPos = (int)((imgPointY - canvas.X) / zoom);
+            int yPos = (int)(imgPointY * zoom) + canvas.Y;
 
             return yPos;
         }
@@ -559,12 +566,14 @@ namespace BrariRex
         {
             // Rotate180FlipX amounts to a vertical flip, applied in place to orgImage.
             orgImage.RotateFlip(RotateFlipType.Rotate180FlipX);
+            dspImage.RotateFlip(RotateFlipType.Rotate180FlipX);
             this.Invalidate();
         }
 
         public void Mirror()
         {
             orgImage.RotateFlip(RotateFlipType.RotateNoneFlipX);
+            dspImage.RotateFlip(RotateFlipType.RotateNoneFlipX);
             this.Invalidate();
         }
 
@@ -573,6 +582,7 @@ namespace BrariRex
             // A 90-degree turn swaps width and height, so this goes through RefreshUI rather than
             // just Invalidate.
             orgImage.RotateFlip(RotateFlipType.Rotate90FlipNone);
+            dspImage.RotateFlip(RotateFlipType.Rotate90FlipNone);
             RefreshUI();
         }
 
