@@ -125,6 +125,7 @@ namespace BrariRex
         {
           if (!readOnly)
           {  
+            this.RemoveEventToControls();
             mPictureView.MouseDown+=new System.Windows.Forms.MouseEventHandler(this.mPtvSource_MouseDown);
             mPictureView.MouseUp+=new System.Windows.Forms.MouseEventHandler(this.mPtvSource_MouseUp);
             mPictureView.MouseMove+=new System.Windows.Forms.MouseEventHandler(this.mPtvSource_MouseMove);
@@ -296,13 +297,13 @@ namespace BrariRex
                     mMainRectInView.Height -= e.Y - oldY;
                     break;
             }
-            // The image rectangle is taken before the clamping below, so it can hold an unclamped
+            // The image rectangle is taken after the clamping below, so it holds the clamped
             // region.
-            mMainRectInOrgImage = this.ConvertRectViewToRectOrgImage(this.mMainRectInView);
             CheckPatternRectanglePostion();
             oldX = mPosCurrentMouse.X;
             oldY = mPosCurrentMouse.Y;
             CheckMainRectIfOutsideImage();
+            mMainRectInOrgImage = this.ConvertRectViewToRectOrgImage(this.mMainRectInView);
             mPictureView.Invalidate();
         }
         /// <summary>
