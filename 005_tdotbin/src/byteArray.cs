@@ -139,6 +139,9 @@ public class byteArray {
 		try {
 			// Trim strips the spaces that append(string, len) added as padding. NUL bytes written
 			// by fill are not whitespace and stay.
+			if (this.ptr + len > this.ba.Length) {
+				return false;
+			}
 			byte[] asciibytes = subbyte(this.ba, this.ptr, len);
 			str = Encoding.ASCII.GetString(asciibytes);
 			this.ptr += len;
