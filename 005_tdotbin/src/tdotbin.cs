@@ -43,9 +43,9 @@ namespace tdotbin
             try
             {
                 // The text is read as Shift-JIS and trailing NULs and spaces are removed before
-                // parsing. The "ss" field is used twice in this format, so parsing succeeds only
-                // when both seconds fields agree. Any parse failure returns INVALID_DATETIME.
-                return DateTime.ParseExact(Encoding.GetEncoding("sjis").GetString(datetimeBinary20).TrimEnd('\0', ' '), "yyyyMMdd-HHmmss.ssss", null);
+                // parsing. After the point come the milliseconds and a 0, as byteArray writes the
+                // field. Any parse failure returns INVALID_DATETIME.
+                return DateTime.ParseExact(Encoding.GetEncoding("sjis").GetString(datetimeBinary20).TrimEnd('\0', ' '), "yyyyMMdd-HHmmss.fff0", null);
             }
             catch (Exception e)
             {
@@ -57,9 +57,9 @@ namespace tdotbin
         {
             try
             {
-                // The "ss" field is repeated, so a time at 12:34:56 produces
-                // "20240101-123456.5656". That is 20 characters, the width the reader expects.
-                String work = dt.ToString("yyyyMMdd-HHmmss.ssss");
+                // The milliseconds are followed by a 0, so a time at 12:34:56.5 produces
+                // "20240101-123456.5000". That is 20 characters, the width the reader expects.
+                String work = dt.ToString("yyyyMMdd-HHmmss.fff0");
                 return Encoding.GetEncoding("sjis").GetBytes(work);
             }
             catch (Exception e)
@@ -106,10 +106,9 @@ namespace tdotbin
         }
 
         /// <summary>
-        /// The parameter is a 32-bit uint, so BitConverter.GetBytes returns 4 bytes here, not 8.
-        /// Only the catch path returns 8 bytes.
+        /// The result is always 8 bytes.
         /// </summary>
-        public static byte[] ulongToByteArray(uint ulong64)
+        public static byte[] ulongToByteArray(UInt64 ulong64)
         {
             try
             {
@@ -175,9 +174,8 @@ namespace tdotbin
         //bytesForString must be preset to handle right target length  
         public static string stringFronByteArray(byte[] bytesForString)
         {
-            // BitConverter.ToString returns hex pairs joined by dashes, not decoded text. Example:
-            // bytes 41 42 give "41-42".
-            return System.BitConverter.ToString(bytesForString);
+            // The bytes are decoded as ASCII text. Example: bytes 41 42 give "AB".
+            return Encoding.ASCII.GetString(bytesForString);
         }
 
         public static byte[] stringToByteArray(String str, int length)
@@ -793,12 +791,15 @@ namespace tdotbin
         }
 
         /// <summary>
-        /// In in-memory mode nothing is initialised and fileheader and the lists stay null.
-        /// Otherwise the file must already exist, because FileMode.Open throws if it is absent, and
+        /// fileheader and the lists are always created empty. Outside in-memory mode the file
+        /// must already exist, because FileMode.Open throws if it is absent, and
         /// it is opened for read and write.
         /// </summary>
         public tdotBinData(string tdbfilepath, bool inMemoryMode)
         {
+            fileheader = new fileHeader();
+            insdatas = new List<insData>();
+            pointclouddatas = new List<pointCloudData>();
             if (!inMemoryMode)
             {
                 bfilefs = new System.IO.FileStream(tdbfilepath, System.IO.FileMode.Open, System.IO.FileAccess.ReadWrite);
@@ -873,11 +874,13 @@ namespace tdotbin
         }
 
         /// <summary>
-        /// Same rules as tdotBinData: the lists stay null in this constructor, and FileMode.Open
+        /// Same rules as tdotBinData: the header and list are created empty, and FileMode.Open
         /// requires an existing file.
         /// </summary>
         public tdotBinData2(string tdbfilepath, bool inMemoryMode)
         {
+            fileheader = new fileHeader();
+            pointclouddatas = new List<pointCloudRecord2>();
             if (!inMemoryMode)
             {
                 bfilefs = new System.IO.FileStream(tdbfilepath, System.IO.FileMode.Open, System.IO.FileAccess.ReadWrite);
