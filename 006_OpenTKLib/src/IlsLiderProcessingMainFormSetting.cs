@@ -425,7 +425,7 @@ namespace OpenTKLib
             this.geoidHeightUseForProcess = 0;
             this.dateTimeEntireRecordFrom = dtReadInit;
             this.dateTimeEntireRecordTo = dtReadInit;
-            this.filters[0].enabled = false;
+            if (this.filters.Count > 0) this.filters[0].enabled = false;
             this.filterPolygonEnabled = false;
 
             // Filter colours cycle through these six, so filter 6 shares colour 0.
@@ -437,7 +437,7 @@ namespace OpenTKLib
             colorList[4] = new color(0, 191, 255);
             colorList[5] = new color(0, 0, 128);
 
-            for (int i = 0; i < IlsLiderProcessingMainForm.TIMEDIVNUM; i++)
+            for (int i = 0; i < Math.Min(filters.Count, IlsLiderProcessingMainForm.TIMEDIVNUM); i++)
             {
                 filters[i].outputColor = colorList[i % 6];
                 filters[i].enabled = false;
