@@ -338,7 +338,7 @@ namespace weltaRix
             dateTimeEntireRecordFrom = dt70;
             dateTimeEntireRecordTo = dt70;
 
-            filters[0].enabled = false;
+            if (filters.Count > 0) filters[0].enabled = false;
             filterPolygonEnabled = false;
             color[] defaultColor = new color[6];
             defaultColor[0] = new color(255,   0,   0);
