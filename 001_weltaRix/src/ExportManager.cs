@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 using System.IO;
@@ -615,11 +616,11 @@ namespace weltaRix
                     if (this.doExportTxt)
                     {
                         //pointOutputFormatの対応
-                        this.exportTxts[i].WriteLine((x / 1000).ToString("F4") + "," + (y / 1000).ToString("F4") + "," + (z / 1000).ToString("F4") +
+                        this.exportTxts[i].WriteLine((x / 1000).ToString("F4", CultureInfo.InvariantCulture) + "," + (y / 1000).ToString("F4", CultureInfo.InvariantCulture) + "," + (z / 1000).ToString("F4", CultureInfo.InvariantCulture) +
                               "," + exportedIntensity.ToString() + "," + exportedR.ToString() + "," + exportedG.ToString() + "," +
                               exportedB.ToString()
                               + ((this.txtExportEcho == true) ? ("," +  echo.ToString()) : "")
-                              + ((this.txtExportGpsQ == true) ? ("," + gpsquality.ToString()) : "")
+                              + ((this.txtExportGpsQ == true) ? ("," + gpsquality.ToString(CultureInfo.InvariantCulture)) : "")
                               + ((this.txtExportGpsT == true) ? ("," + dateTimeAdjusted.ToString("yyyy/MM/dd-HH:mm:ss.fff")) : "")
                             );
                     }
@@ -660,7 +661,7 @@ namespace weltaRix
                     //LLAの場合
                     if (this.doExportLLA)
                     {
-                        this.exportLLAs[i].WriteLine(lat.ToString("F6") + "," + lon.ToString("F6") + "," + (alt / 1000).ToString("F3") + "," +
+                        this.exportLLAs[i].WriteLine(lat.ToString("F6", CultureInfo.InvariantCulture) + "," + lon.ToString("F6", CultureInfo.InvariantCulture) + "," + (alt / 1000).ToString("F3", CultureInfo.InvariantCulture) + "," +
                             exportedIntensity.ToString() + "," + exportedR.ToString() + "," + exportedG.ToString() + "," + exportedB.ToString());
                     }
 
