@@ -11,7 +11,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// J14: the calibration tool opened through the main window's Calibration menu handler on .mpd2 files
+    /// The calibration tool opened through the main window's Calibration menu handler on .mpd2 files
     /// written by ExportManager in adjustment-data mode. Mono's file dialogs are answered by filling in their
     /// file-name box and pressing Open/Save; message boxes with OK.
     /// </summary>

@@ -12,7 +12,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// J1-J5 and J22 of the main form: opening the INS log, the PP and scanner files, the output folder, the
+    /// The main form's opening jobs: the INS log, the PP and scanner files, the output folder, the
     /// datum, and the settings that come back from the .prs when the INS is opened again.
     /// </summary>
     public class OpenJobsTests
@@ -52,7 +52,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J1_OpeningTheInsFindsItsFilesAndShowsSpanCentreGeoidAndOutputFolder() => MainFormTests.InTempFolder(dir =>
+        public void OpeningTheInsFindsItsFilesAndShowsSpanCentreGeoidAndOutputFolder() => MainFormTests.InTempFolder(dir =>
         {
             string ins = MakeInputs(dir);
             var geoid = new GeoidMapFast(Path.GetDirectoryName(Application.ExecutablePath) + "\\gsigeo2011_ver2.asc");
@@ -92,7 +92,7 @@ namespace Tests
         });
 
         [Fact]
-        public void J1_AFolderOnTheCommandLineOpensItsOnlyIns() => MainFormTests.InTempFolder(dir =>
+        public void AFolderOnTheCommandLineOpensItsOnlyIns() => MainFormTests.InTempFolder(dir =>
         {
             string ins = MakeInputs(dir);
             string empty = Directory.CreateDirectory(Path.Combine(dir, "empty")).FullName;
@@ -108,7 +108,7 @@ namespace Tests
         });
 
         [Fact]
-        public void J2_APpMadeForAnotherInsIsRefused() => MainFormTests.InTempFolder(dir =>
+        public void APpMadeForAnotherInsIsRefused() => MainFormTests.InTempFolder(dir =>
         {
             string ins = InputFiles.Ins(dir, "20200601_run.ins", Seconds, true);
             string pps = Directory.CreateDirectory(Path.Combine(dir, "pp")).FullName;
@@ -132,7 +132,7 @@ namespace Tests
         });
 
         [Fact]
-        public void J3_ScannerFilesPickedElsewhereAreAllTakenAndAMissingOneStopsTheRun() => MainFormTests.InTempFolder(dir =>
+        public void ScannerFilesPickedElsewhereAreAllTakenAndAMissingOneStopsTheRun() => MainFormTests.InTempFolder(dir =>
         {
             string ins = InputFiles.Ins(dir, "20200601_run.ins", Seconds, true);
             string scans = Directory.CreateDirectory(Path.Combine(dir, "scans")).FullName;
@@ -157,7 +157,7 @@ namespace Tests
         });
 
         [Fact]
-        public void J4_TheChosenOutputFolderIsKeptAndComesBack() => MainFormTests.InTempFolder(dir =>
+        public void TheChosenOutputFolderIsKeptAndComesBack() => MainFormTests.InTempFolder(dir =>
         {
             string ins = MakeInputs(dir);
             string outDir = Directory.CreateDirectory(Path.Combine(dir, "out")).FullName;
@@ -185,7 +185,7 @@ namespace Tests
         });
 
         [Fact]
-        public void J5_TheDatumListedIsKeptAndARunWithoutOneAsksForIt() => MainFormTests.InTempFolder(dir =>
+        public void TheDatumListedIsKeptAndARunWithoutOneAsksForIt() => MainFormTests.InTempFolder(dir =>
         {
             string ins = MakeInputs(dir);
             using (var form = MainFormTests.Open())
@@ -212,7 +212,7 @@ namespace Tests
         });
 
         [Fact]
-        public void J22_ValuesChosenComeBackWhenTheInsIsOpenedAgain() => MainFormTests.InTempFolder(dir =>
+        public void ValuesChosenComeBackWhenTheInsIsOpenedAgain() => MainFormTests.InTempFolder(dir =>
         {
             string ins = MakeInputs(dir);
             DateTime from = InputFiles.T0.AddSeconds(1), to = InputFiles.T0.AddSeconds(5);

@@ -10,7 +10,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// J11 run, J12 stop, J16 initialcalib.cfg and J19 header dump from the main form, on inputs from InputFiles
+    /// The run, stop, initialcalib.cfg and header dump from the main form, on inputs from InputFiles
     /// (a beam at -45° and 10 m from a sensor 40 m up lands 7.07 m across track, east of the track on easting 0,
     /// and 32.93 m up). Message boxes are answered by MainFormTests.AnswerDialogs.
     /// </summary>

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>J17: the report menu fills the Excel template &lt;PP name&gt;.xlsx beside the PP file.</summary>
+    /// <summary>The report menu fills the Excel template &lt;PP name&gt;.xlsx beside the PP file.</summary>
     public class ReportTests
     {
         /// <summary>

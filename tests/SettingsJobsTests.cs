@@ -11,7 +11,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The main window's settings jobs J6-J10 driven through its controls: each choice reaches the settings
+    /// The main window's settings jobs driven through its controls: each choice reaches the settings
     /// object that MainProcess and ExportManager read.
     /// </summary>
     public class SettingsJobsTests
@@ -20,7 +20,7 @@ namespace Tests
         static void Reload(Form f) => MainFormTests.CallPrivate(f, "setControlValuesFromSetting");
 
         [Fact]
-        public void J6_GeoidLabelGivesTheFixedHeightAndTheEllipsoidChoiceSurvivesReload()
+        public void GeoidLabelGivesTheFixedHeightAndTheEllipsoidChoiceSurvivesReload()
         {
             using (MainFormTests.AnswerDialogs(DialogResult.Yes))
             using (var form = MainFormTests.Open())
@@ -50,7 +50,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J7_WindowAlertsColourAndResetAll()
+        public void WindowAlertsColourAndResetAll()
         {
             using (var form = MainFormTests.Open())
             {
@@ -82,7 +82,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J8_FiltersReachTheSettingsAndKeepBothIntensityBoundsOnReload()
+        public void FiltersReachTheSettingsAndKeepBothIntensityBoundsOnReload()
         {
             using (var form = MainFormTests.Open())
             {
@@ -116,7 +116,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J9_FormatsAndModesReachTheSettings()
+        public void FormatsAndModesReachTheSettings()
         {
             using (var form = MainFormTests.Open())
             {
@@ -145,7 +145,7 @@ namespace Tests
         /// file (1 m pixels from easting -10, northing 130), red west of easting 0 and blue east of it.
         /// </summary>
         [Fact]
-        public void J9_RunColoursPointsFromTheOrthoPhotoByItsWorldFile() => MainFormTests.InTempFolder(dir =>
+        public void RunColoursPointsFromTheOrthoPhotoByItsWorldFile() => MainFormTests.InTempFolder(dir =>
         {
             string ins = InputFiles.Ins(dir, "20200601_run.ins", 12, absTime: true);
             InputFiles.Pp(dir, "20200601_run.pp", "20200601_run.ins", 12);
@@ -184,7 +184,7 @@ namespace Tests
         });
 
         [Fact]
-        public void J10_AdjustmentsTypedAndReadFromAClbFile() => MainFormTests.InTempFolder(dir =>
+        public void AdjustmentsTypedAndReadFromAClbFile() => MainFormTests.InTempFolder(dir =>
         {
             string clb = Path.Combine(dir, "a.clb");
             File.WriteAllText(clb, "HeadingAdjustment=0.3\r\nPitchAdjustment=-0.2\r\nRollAdjustment=0.1\r\n", Encoding.GetEncoding("shift_jis"));

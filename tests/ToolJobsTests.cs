@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>The main window's tools: time-division map (J15), photo geotagging (J18), version information (J20).</summary>
+    /// <summary>The main window's tools: time-division map, photo geotagging, version information.</summary>
     public class ToolJobsTests
     {
         [Fact]
@@ -38,7 +38,7 @@ namespace Tests
                 // processing reads the windows from the settings
                 Assert.True(form.setting.filters[1].enabled);
                 Assert.Equal(InputFiles.T0.AddSeconds(3), form.setting.filters[1].outputToTime);
-                MainFormTests.CallHandler(form, "バージョン情報VToolStripMenuItem_Click");     // J20: the version dialog opens and closes
+                MainFormTests.CallHandler(form, "バージョン情報VToolStripMenuItem_Click");     // the version dialog opens and closes
             }
         });
 

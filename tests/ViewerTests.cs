@@ -11,7 +11,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// J13: the point-cloud viewer opened from the main window on a .prev3 written by ExportManager.
+    /// The point-cloud viewer opened from the main window on a .prev3 written by ExportManager.
     /// Needs a GL context (Xvfb, Mesa).
     /// </summary>
     public class ViewerTests
