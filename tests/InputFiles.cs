@@ -82,12 +82,12 @@ namespace Tests
         }
 
         /// <summary>
-        /// `prefix`__yyyyMMdd_HHmmss.scn of `cycles` GSCN frames in format 8 from cycle `firstCycle` (named by
+        /// `prefix`__yyyyMMdd_HHmmss.scn of `cycles` GSCN frames in `format` (8 unless given) from cycle `firstCycle` (named by
         /// that cycle's time, to the second), scan numbers from 1, points spread over 45 ms of each 50 ms cycle. With utc: header_size 12 carrying UTC
         /// (GPS - 18 s) seconds, the timestamp as the ms within that second; without: header_size 11 and a
         /// scanner clock from 100000 ms. 148 (144) bytes a frame.
         /// </summary>
-        public static string Scn(string dir, string prefix, int cycles, bool utc, int firstCycle = 0)
+        public static string Scn(string dir, string prefix, int cycles, bool utc, int firstCycle = 0, uint format = 8)
         {
             var b = new List<byte>();
             long utc0 = (long)(T0.AddSeconds(-18) - new DateTime(1970, 1, 1)).TotalMilliseconds;
@@ -95,7 +95,7 @@ namespace Tests
             {
                 long ms = utc ? utc0 + k * CycleMs : 100000 + k * CycleMs;
                 uint ts = (uint)(utc ? ms % 1000 : ms);
-                var w = new List<uint> { (uint)(utc ? 12 : 11), (uint)(k - firstCycle + 1), ts, 45000, 90000, 1, (uint)k, 0, 0, 8, 1, ts + 45 };
+                var w = new List<uint> { (uint)(utc ? 12 : 11), (uint)(k - firstCycle + 1), ts, 45000, 90000, 1, (uint)k, 0, 0, format, 1, ts + 45 };
                 if (utc) w.Add((uint)(ms / 1000));
                 w.Add(Beams);
                 for (int i = 0; i < Beams; i++) w.AddRange(new uint[] { 100000, 10000 });

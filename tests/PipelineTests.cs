@@ -128,6 +128,47 @@ namespace Tests
             AssertScene(scn, Cycles, 10);
         });
 
+        /// <summary>
+        /// Mark mode on a recording with fewer marks than its 1000-mark start search, whose marks of cycles 4 to 15
+        /// are lost: the run ends, with the cycles before the lost marks written at their times.
+        /// </summary>
+        [Fact]
+        public void MarkModeEndsOnAShortRecordWithLostMarks() => MainFormTests.InTempFolder(dir =>
+        {
+            string ins = InputFiles.Ins(dir, "20200601_run.ins", Seconds, false, Cycles + 1);
+            var b = File.ReadAllBytes(ins).ToList();
+            b.RemoveRange(b.Count - 70 * (Cycles + 1 - 5), 70 * 12);
+            File.WriteAllBytes(ins, b.ToArray());
+            string scn = InputFiles.Scn(dir, "S", Cycles, false);
+            Run(ins, DialogResult.Yes, form => MainFormTests.Find<TextBox>(form, "textBox_fixed_geoid").Text = "30");
+            Assert.Equal(new[] { "10.000", "10.050", "10.100" }, Rows(scn).Where(r => D(r[0]) > 7).Take(3).Select(r => r[9].Substring(17)));
+        });
+
+        /// <summary>A scan file of a format the parser has no decoding for (6) runs through and gives no points.</summary>
+        [Fact]
+        public void ScanFileOfAnUndecodedFormatGivesNoPoints() => MainFormTests.InTempFolder(dir =>
+        {
+            string ins = Ins(dir, true);
+            Pp(dir);
+            InputFiles.Scn(dir, "S", Cycles, true, 0, 6);
+            Run(ins);
+            Assert.Contains("--NOTICE-- Process Ended", File.ReadAllText(Directory.GetFiles(Path.Combine(dir, "Log")).Single()));
+            Assert.Empty(Directory.GetFiles(Path.Combine(dir, "Result"), "*", SearchOption.AllDirectories));
+        });
+
+        /// <summary>A PP with one unreadable row stops the run before the first scan file, instead of writing empty results.</summary>
+        [Fact]
+        public void UnreadablePpStopsTheRun() => MainFormTests.InTempFolder(dir =>
+        {
+            string ins = Ins(dir, true);
+            string pp = Pp(dir);
+            var sjis = System.Text.Encoding.GetEncoding("shift_jis");
+            File.WriteAllText(pp, File.ReadAllText(pp, sjis).Replace("03:00:10.000,", "03:00:1x.000,"), sjis);
+            InputFiles.Scn(dir, "S", Cycles, true);
+            Run(ins);
+            Assert.False(Directory.Exists(Path.Combine(dir, "Log")));
+        });
+
         [Fact]
         public void AdjustmentModeWritesTheMpd2Only() => MainFormTests.InTempFolder(dir =>
         {

@@ -489,6 +489,18 @@ namespace weltaRix {
             }
         }
         
+        public static string PPFileCannotBeRead_en {
+            get {
+                return ResourceManager.GetString("PPFileCannotBeRead_en", resourceCulture);
+            }
+        }
+        
+        public static string PPFileCannotBeRead_jp {
+            get {
+                return ResourceManager.GetString("PPFileCannotBeRead_jp", resourceCulture);
+            }
+        }
+        
         public static string PPFileSelection_en {
             get {
                 return ResourceManager.GetString("PPFileSelection_en", resourceCulture);

@@ -37,7 +37,7 @@ namespace weltaRix
 		public double[] XE;
 		public double[] YE;
 
-		private double dataInterval; private bool initialized;
+		private double dataInterval; public bool initialized;
 		private double firstUnixSrc;
 		private int currentIndex;
 		private int dataLength;

@@ -1641,6 +1641,12 @@ namespace weltaRix
                 // 75%.
                 pb.UpdateStatusTop("解析中：PPファイル:" + Path.GetFileName(imuPPfile), (int)(100.0 / (float)(scanfiles.Length + 1)));
                 dpp = new dataIMUPP(imuPPfile, selectedEpsg, geoidheight, pb);
+                // A PP that fails to load stops the run before the first scan file.
+                if (!dpp.initialized)
+                {
+                    System.Windows.Forms.MessageBox.Show(languageManager.getStr("PPFileCannotBeRead_en"), languageManager.getStr("Error_en"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    processStopFlag = true;
+                }
 
                 for (int index = 0; index < scanfiles.Length; index++)
                 {
@@ -2366,10 +2372,11 @@ namespace weltaRix
                                     // seconds. Point i of N is placed at i × (baseLastUtc −
                                     // baseUtc) / (N − 1). Example: 1000 points over 33 ms puts
                                     // point 999 at +33 ms. Every echo of a beam gets the same
-                                    // time. With N = 1 the division is by zero.
+                                    // time. With N = 1 the division is by zero. Entries a format
+                                    // without decoding left empty get no time.
                                     DateTime recordStartUtc = rsc.baseUtc.AddSeconds(-1 * imu.imubin.GPStimeUTCOffset);
                                     DateTime recordEndUtc = recordStartUtc.AddMilliseconds(pointsInLoop * (rsc.baseLastUtc - rsc.baseUtc).TotalMilliseconds / (rsc.NumOfPoints - 1));
-                                    rsc.data[pointid].utc = recordEndUtc;
+                                    if (rsc.data[pointid] != null) rsc.data[pointid].utc = recordEndUtc;
                                     pointid++;
                                 }
                             }
@@ -2791,10 +2798,9 @@ namespace weltaRix
                     }
                     if (matchorNot)
                     {
-                        // Searches backwards over the next 1000 marks for a gap of 5–30 s. The
-                        // mark after such a gap becomes the start. It needs at least ai + 1000
-                        // marks in the list.
-                        for (int jj = 1000; jj > 0; jj--)
+                        // Searches backwards over the next 1000 marks, or as many as the list
+                        // holds, for a gap of 5–30 s. The mark after such a gap becomes the start.
+                        for (int jj = Math.Min(1000, imu.mark2s.Count - 1 - ai); jj > 0; jj--)
                         {
                             if ((imu.mark2s[ai + jj] - imu.mark2s[ai + jj - 1]).TotalSeconds > 5)
                             {
@@ -3245,6 +3251,7 @@ namespace weltaRix
                                         }
                                         else if (scanGap == 1 && markGap > 0)
                                         {
+                                            rc = ls.GetRec();
                                             continue;
                                         }
                                         else if (scanGap == 1 && markGap == 0)
@@ -3364,8 +3371,8 @@ namespace weltaRix
                                     {
                                         // An infinite step, from zero cycles in the mark interval,
                                         // leaves the point's utc at its default value instead of
-                                        // adding an infinite offset.
-                                        if (!double.IsInfinity(pointIncrementMSec))
+                                        // adding an infinite offset. Empty entries get no time.
+                                        if (!double.IsInfinity(pointIncrementMSec) && rsc.data[pointid] != null)
                                         {
                                             rsc.data[pointid].utc = segmentBaseUtc.AddMilliseconds(segmentOffsetMSec).AddMilliseconds((pointsInLoop * pointIncrementMSec + incrments) / savedms);
                                         }

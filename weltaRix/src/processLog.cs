@@ -37,10 +37,10 @@ namespace weltaRix
             {
                 log = new StreamWriter(fname, true);
                 log.Close();
+                log = new StreamWriter(fname, true);
+                log.WriteLine(linestr);
+                log.Close();
             }
-            log = new StreamWriter(fname, true);
-            log.WriteLine(linestr);
-            log.Close();
 
             return;
         }
