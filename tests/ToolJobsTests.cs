@@ -60,18 +60,23 @@ namespace Tests
                 bmp.Save(Path.Combine(dir, utc.AddSeconds(2.5).ToString("yyyyMMdd_HHmmss_fff") + ".jpg"));
                 bmp.Save(Path.Combine(dir, utc.AddSeconds(3).ToString("yyyyMMdd_HHmmss_fff") + ".jpg"));   // same mark, farther: left out
                 bmp.Save(Path.Combine(dir, utc.AddSeconds(5).ToString("yyyyMMdd_HHmmss") + ".bmp"));
+                bmp.Save(Path.Combine(dir, "x" + utc.ToString("yyyyMMdd_HHmmss") + ".jpg"));   // not a name of the pattern: not read
             }
-            using (MainFormTests.AnswerDialogs())     // the folder dialog (left at the INS folder) and "Completed"
-            using (var form = MainFormTests.Open())
+            Func<Dictionary<string, double[]>> geotag = () =>
             {
-                MainFormTests.Find<TextBox>(form, "textBox_imuDataFile").Text = Path.Combine(dir, "t.ins");
-                MainFormTests.SetPrivateField(form, "selectedEpsg", 6677);
-                MainFormTests.Find<RadioButton>(form, "radioButton_output_fixed_geoid").Checked = true;
-                MainFormTests.Find<TextBox>(form, "textBox_fixed_geoid").Text = "2";
-                MainFormTests.CallHandler(form, "photoProcessToolStripMenuItem_Click");
-            }
-            var rows = File.ReadAllLines(Path.Combine(dir, "photoDBR.txt")).Skip(1).Select(l => l.Split(','))
-                .ToDictionary(r => r[0], r => r.Skip(1).Select(v => double.Parse(v, CultureInfo.InvariantCulture)).ToArray());
+                using (MainFormTests.AnswerDialogs())     // the folder dialog (left at the INS folder) and "Completed"
+                using (var form = MainFormTests.Open())
+                {
+                    MainFormTests.Find<TextBox>(form, "textBox_imuDataFile").Text = Path.Combine(dir, "t.ins");
+                    MainFormTests.SetPrivateField(form, "selectedEpsg", 6677);
+                    MainFormTests.Find<RadioButton>(form, "radioButton_output_fixed_geoid").Checked = true;
+                    MainFormTests.Find<TextBox>(form, "textBox_fixed_geoid").Text = "2";
+                    MainFormTests.CallHandler(form, "photoProcessToolStripMenuItem_Click");
+                }
+                return File.ReadAllLines(Path.Combine(dir, "photoDBR.txt")).Skip(1).Select(l => l.Split(','))
+                    .ToDictionary(r => r[0], r => r.Skip(1).Select(v => double.Parse(v, CultureInfo.InvariantCulture)).ToArray());
+            };
+            var rows = geotag();
             Assert.Equal(4, rows.Count);
             // on the zone IX meridian, north of its origin at 10 m/s: X 0, Y 10 m a second after T0 (GPS), Z 40 m less the geoid
             var a = rows["20200601_025954_500.jpg"];
@@ -79,6 +84,12 @@ namespace Tests
             var c = rows["20200601_025957.bmp"];
             Assert.Equal(new[] { 0, 55.0, 38 }, c.Take(3).Select(v => Math.Round(v, 1)));
             Assert.All(rows["20200601_025955_000.jpg"].Concat(rows["20200601_025947_000.jpg"]), v => Assert.Equal(0, v));
+
+            // an INS without photo marks: every photo is written without a position
+            GC.Collect();
+            GC.WaitForPendingFinalizers();     // the closed form's INS reader lets go of the file
+            InputFiles.Ins(dir, "t.ins", 10);
+            Assert.All(geotag().Values.SelectMany(v => v), v => Assert.Equal(0, v));
         });
     }
 }

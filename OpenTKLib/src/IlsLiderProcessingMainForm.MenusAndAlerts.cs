@@ -1011,8 +1011,8 @@ namespace OpenTKLib
             foreach (FileInfo file in di.GetFiles("*.jpg", SearchOption.TopDirectoryOnly))
             {//これらの形式の名前の画像のみ読み込む
                 string fileNameWithoutExtension = Path.GetFileNameWithoutExtension(file.FullName);
-                if (Regex.IsMatch(fileNameWithoutExtension, @"\d\d\d\d\d\d\d\d_\d\d\d\d\d\d_\d\d\d") ||
-                        Regex.IsMatch(fileNameWithoutExtension, @"\d\d\d\d\d\d\d\d_\d\d\d\d\d\d"))
+                if (Regex.IsMatch(fileNameWithoutExtension, @"^\d\d\d\d\d\d\d\d_\d\d\d\d\d\d_\d\d\d$") ||
+                        Regex.IsMatch(fileNameWithoutExtension, @"^\d\d\d\d\d\d\d\d_\d\d\d\d\d\d$"))
                 {
                     fileNames.Add(file.FullName);
                 }
@@ -1020,8 +1020,8 @@ namespace OpenTKLib
             foreach (FileInfo file in di.GetFiles("*.bmp", SearchOption.TopDirectoryOnly))
             {//これらの形式の名前の画像のみ読み込む
                 string fileNameWithoutExtension = Path.GetFileNameWithoutExtension(file.FullName);
-                if (Regex.IsMatch(fileNameWithoutExtension, @"\d\d\d\d\d\d\d\d_\d\d\d\d\d\d_\d\d\d") ||
-                        Regex.IsMatch(fileNameWithoutExtension, @"\d\d\d\d\d\d\d\d_\d\d\d\d\d\d"))
+                if (Regex.IsMatch(fileNameWithoutExtension, @"^\d\d\d\d\d\d\d\d_\d\d\d\d\d\d_\d\d\d$") ||
+                        Regex.IsMatch(fileNameWithoutExtension, @"^\d\d\d\d\d\d\d\d_\d\d\d\d\d\d$"))
                 {
                     fileNames.Add(file.FullName);
                 }
@@ -1065,9 +1065,9 @@ namespace OpenTKLib
             for (int i = 0; i < times.Count; i++)
             {
                 // Each photo is assigned the nearest mark within 8000 ms. If no mark is that
-                // close, nodeT stays at markTimes[0]. An empty mark list throws on the index.
+                // close, nodeT stays at the 1970 sentinel, which leaves the photo out below.
                 double diff = 8000;//ms
-                DateTime nodeT = markTimes[0];
+                DateTime nodeT = new DateTime(1970, 1, 1, 0, 0, 0);
                 for (int j = 0; j < markTimes.Count; j++)
                 {
                     double newdiff = Math.Abs((markTimes[j] - times[i]).TotalMilliseconds);
