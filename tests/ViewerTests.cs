@@ -120,5 +120,16 @@ namespace Tests
                 v.Close();
             }
         });
+
+        /// <summary>cameraRotate turns the camera about the centre by the degrees given, keeping its distance and height.</summary>
+        [Fact]
+        public void CameraRotateTurnsAboutTheCentre()
+        {
+            var camera = new ArcballCamera { Position = new Vector3(0, -10, 5) };
+            camera.cameraRotate(90);
+            Assert.Equal(10, camera.Position.X, 3);
+            Assert.Equal(0, camera.Position.Y, 3);
+            Assert.Equal(5, camera.Position.Z, 3);
+        }
     }
 }

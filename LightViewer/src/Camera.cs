@@ -421,7 +421,9 @@ namespace LightViewer
         }
         public void cameraRotate(double degree)
         {
-            // Uses the public theta and phi fields, which the drag methods never update.
+            // Starts from the current angles, measured as UpdatePositionByPhiTheta measures them.
+            theta = Math.Atan2(position.X - center.X, position.Y - center.Y);
+            phi = Math.Atan2(position.Z - center.Z, Math.Sqrt((position.X - center.X) * (position.X - center.X) + (position.Y - center.Y) * (position.Y - center.Y)));
             UpdatePositionByPhiTheta(theta - ((degree * Math.PI) / 180.0f), phi);
 
             viewMatDirty = true;

@@ -526,10 +526,11 @@ namespace LightViewer
                         // The memory estimate is records (length / 72) times 40 bytes, doubled for
                         // the list and its ToArray copy, then divided by the stride. For example,
                         // a 720 MB file gives 10M * 40 * 2 = 800 MB at stride 1, and
-                        // MemoryFailPoint asks for 1.5 times that, about 1200 MB.
+                        // MemoryFailPoint asks for 1.5 times that, about 1200 MB. An estimate under
+                        // one megabyte needs no check.
                         Int64 recordMemSize = br.BaseStream.Length / 72 * 40L;
                         recordMemSize = recordMemSize * 2 / thinOutRate;
-                        if(recordMemSize > 0)
+                        if(recordMemSize >= 1024 * 1024)
                         {
                             // MemoryFailPoint throws InsufficientMemoryException, which derives
                             // from OutOfMemoryException. In that case the next, coarser stride is
@@ -838,11 +839,11 @@ namespace LightViewer
                         try
                         {
                             // The estimate is (length / 20) records * 16 * 20, roughly 16 bytes
-                            // per file byte, divided by the stride. If the estimate is 0, the loop
-                            // stops at stride 1.
+                            // per file byte, divided by the stride. If the estimate is under one
+                            // megabyte, the loop stops at stride 1.
                             Int64 recordMemSize = br.BaseStream.Length / 20 * 16L * 20L;
                             recordMemSize = recordMemSize / thinOutRate;
-                            if(recordMemSize > 0)
+                            if(recordMemSize >= 1024 * 1024)
                             {
                                 using (MemoryFailPoint mfp = new MemoryFailPoint((int)(recordMemSize / 1024 / 1024)))
                                 {
