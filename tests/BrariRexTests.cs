@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using BrariRex;
@@ -33,5 +35,26 @@ namespace Tests
                 Assert.Equal(1.0f, pv.Zoom);
             }
         }
+
+        /// <summary>
+        /// The picture is saved with its figures drawn in red, a one-point figure left out; a path that can't be
+        /// written reaches the caller.
+        /// </summary>
+        [Fact]
+        public void SaveImageWithOverlayDrawsTheFiguresAndReportsFailure() => MainFormTests.InTempFolder(dir =>
+        {
+            using (var pv = new PictureView())
+            using (var bmp = new Bitmap(20, 10))
+            {
+                pv.Image = bmp;
+                pv.mOverlay.mFigures.Add(new Figure(new List<Point> { new Point(2, 5), new Point(17, 5) }));
+                pv.mOverlay.mFigures.Add(new Figure(new List<Point> { new Point(9, 1) }));
+                string file = System.IO.Path.Combine(dir, "a.bmp");
+                pv.SaveImageWithOverlay(file);
+                using (var saved = new Bitmap(file))
+                    Assert.Equal(Color.Red.ToArgb(), saved.GetPixel(10, 5).ToArgb());
+                Assert.ThrowsAny<Exception>(() => pv.SaveImageWithOverlay(System.IO.Path.Combine(dir, "no", "b.bmp")));
+            }
+        });
     }
 }

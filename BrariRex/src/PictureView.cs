@@ -860,15 +860,17 @@ namespace BrariRex
                     g.DrawImage(orgImage, new Point(0, 0));
                     foreach(Figure fig in this.mOverlay.mFigures)
                     {
-                        g.DrawLines(new Pen(Color.Red),fig.CollectionPoint.ToArray());
+                        // A line needs two points; a figure with fewer is left out.
+                        if (fig.CollectionPoint.Count > 1) g.DrawLines(new Pen(Color.Red),fig.CollectionPoint.ToArray());
                     }
                 }
-                // The output is always BMP, whatever the file extension. Any failure is absorbed,
-                // and the caller gets no error.
+                // The output is always BMP, whatever the file extension. A failure reaches the
+                // caller.
                 bitmap.Save(fileName,System.Drawing.Imaging.ImageFormat.Bmp);
             }
             catch
             {
+                throw;
             }
             finally
             {
