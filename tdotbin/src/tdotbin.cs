@@ -776,7 +776,7 @@ namespace tdotbin
         }
     }
 
-    public class tdotBinData
+    public class tdotBinData : IDisposable
     {
         public fileHeader fileheader;
         public List<insData> insdatas;
@@ -803,6 +803,19 @@ namespace tdotbin
             if (!inMemoryMode)
             {
                 bfilefs = new System.IO.FileStream(tdbfilepath, System.IO.FileMode.Open, System.IO.FileAccess.ReadWrite);
+            }
+        }
+
+        /// <summary>
+        /// Closes the file stream of a file-backed instance at once, so the file is not held until
+        /// the finaliser runs.
+        /// </summary>
+        public void Dispose()
+        {
+            if (bfilefs != null)
+            {
+                bfilefs.Close();
+                bfilefs = null;
             }
         }
 
@@ -861,7 +874,7 @@ namespace tdotbin
         #endregion
     }
 
-    public class tdotBinData2
+    public class tdotBinData2 : IDisposable
     {
         public fileHeader fileheader;
         public List<pointCloudRecord2> pointclouddatas;
@@ -884,6 +897,19 @@ namespace tdotbin
             if (!inMemoryMode)
             {
                 bfilefs = new System.IO.FileStream(tdbfilepath, System.IO.FileMode.Open, System.IO.FileAccess.ReadWrite);
+            }
+        }
+
+        /// <summary>
+        /// Closes the file stream of a file-backed instance at once, so the file is not held until
+        /// the finaliser runs.
+        /// </summary>
+        public void Dispose()
+        {
+            if (bfilefs != null)
+            {
+                bfilefs.Close();
+                bfilefs = null;
             }
         }
 
