@@ -422,8 +422,9 @@ namespace LightViewer
         public void cameraRotate(double degree)
         {
             // Starts from the current angles, measured as UpdatePositionByPhiTheta measures them.
-            theta = Math.Atan2(position.X - center.X, position.Y - center.Y);
-            phi = Math.Atan2(position.Z - center.Z, Math.Sqrt((position.X - center.X) * (position.X - center.X) + (position.Y - center.Y) * (position.Y - center.Y)));
+            Vector3 rel = position - center;
+            theta = Math.Atan2(rel.X, rel.Y);
+            phi = Math.Atan2(rel.Z, Math.Sqrt(rel.X * rel.X + rel.Y * rel.Y));
             UpdatePositionByPhiTheta(theta - ((degree * Math.PI) / 180.0f), phi);
 
             viewMatDirty = true;
